@@ -182,6 +182,14 @@ namespace CalbeTo.Net
     }
 
     //-------------------------------------------------------
+    // JALLARIA_ACCESSORY_CTRL_TYPE
+    //-------------------------------------------------------
+    public enum JALLARIA_ACCESSORY_CTRL_TYPE : Int32
+    {
+        NONE = 0
+    }
+
+    //-------------------------------------------------------
     // JALLARIA_DATA_MASK
     //-------------------------------------------------------
     public enum JALLARIA_DATA_MASK : UInt64

@@ -622,4 +622,116 @@ namespace CalbeTo.Net
 			return stMicMetaData;
 		}
 	}
+
+	/// <summary>
+	/// One nosepiece objective as the native side lays it out; the text fields are fixed
+	/// character arrays, so the struct can sit inside MIC_MetaData.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+	public struct MIC_Objective
+	{
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string OrderNumber;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string ObjectiveModel;
+		public double dMagnification;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string ObjectiveType;
+		public double dNumericalAperture;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string Usage;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string WDType;
+		public JALLARIA_OBJECTTIVE_PFS iIsPFSEnabled;
+		public JALLARIA_OBJECTTIVE_MASK iObservationMask;
+		public JALLARIA_OBJECTTIVE_CC iCorrectionCollar;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string PH_Module;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string ExPH_Module;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string DIC_Module;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string DIC_Slider;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string DIC_ModuleHR;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string DIC_SliderHR;
+		public JALLARIA_OBJECTTIVE_DF iDF_Module;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string NAMC_Module;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string WorkingDistance;
+
+		public static MIC_Objective New()
+		{
+			MIC_Objective stMicObjective = new MIC_Objective();
+
+			stMicObjective.OrderNumber = string.Empty;
+			stMicObjective.ObjectiveModel = string.Empty;
+			stMicObjective.ObjectiveType = string.Empty;
+			stMicObjective.Usage = string.Empty;
+			stMicObjective.WDType = string.Empty;
+			stMicObjective.PH_Module = string.Empty;
+			stMicObjective.ExPH_Module = string.Empty;
+			stMicObjective.DIC_Module = string.Empty;
+			stMicObjective.DIC_Slider = string.Empty;
+			stMicObjective.DIC_ModuleHR = string.Empty;
+			stMicObjective.DIC_SliderHR = string.Empty;
+			stMicObjective.NAMC_Module = string.Empty;
+			stMicObjective.WorkingDistance = string.Empty;
+			return stMicObjective;
+		}
+	}
+
+	/// <summary>
+	/// One filter block or back-port entry; LongName holds the wavelengths as "ex:dm:em".
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+	public struct MIC_OpticsParts
+	{
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string ShortName;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+		public string LongName;
+
+		public static MIC_OpticsParts New()
+		{
+			MIC_OpticsParts stMicOpticsParts = new MIC_OpticsParts();
+
+			stMicOpticsParts.ShortName = string.Empty;
+			stMicOpticsParts.LongName = string.Empty;
+			return stMicOpticsParts;
+		}
+	}
+
+	/// <summary>
+	/// Positions and states of the accessories, one field per bit of JALLARIA_DATA_MASK; only
+	/// the fields whose bit is set in uiDataUsageMask are read or written.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct MIC_Data
+	{
+		/// UINT64->JALLARIA_DATA_MASK
+		public JALLARIA_DATA_MASK uiDataUsageMask;
+		public int iZPOSITION;
+		public int iXPOSITION;
+		public int iYPOSITION;
+		public int iTURRET1POS;
+		public int iTURRET1SHUTTER;
+		public int iLIGHTPATH;
+		public int iSHUTTER;
+		public int iZESCAPE;
+		public int iDIALAMP_SWITCH;
+		public int iDIALAMP_POS;
+		public int iZOOM;
+		public int iSTIM_BACKPORT;
+
+		public static MIC_Data New()
+		{
+			MIC_Data stMicData = new MIC_Data();
+
+			return stMicData;
+		}
+	}
 }

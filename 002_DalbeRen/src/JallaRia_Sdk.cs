@@ -76,7 +76,7 @@ namespace DalbeRen
         {
             get
             {
-                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.IL) != 0;
+                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_TURRET1) != 0;
             }
         }
 
@@ -88,7 +88,7 @@ namespace DalbeRen
             get
             {
                 return FL_IsMounted
-                        && (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.WF_SHUTTER) != 0;
+                        && (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_TURRET1SHUTTER) != 0;
             }
         }
 
@@ -96,7 +96,7 @@ namespace DalbeRen
         {
             get
             {
-                return (AccessoryMask & JALLARIA_ACCESSORY_MASK.ZOOM) != 0;
+                return (AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_ZOOM) != 0;
             }
         }
 
@@ -104,7 +104,7 @@ namespace DalbeRen
         {
             get
             {
-                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.DIA_LAMP) != 0;
+                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_DIA_LAMP) != 0;
             }
         }
 
@@ -112,7 +112,7 @@ namespace DalbeRen
         {
             get
             {
-                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.FILTER_SHUTTER) != 0;
+                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_TURRET1SHUTTER) != 0;
             }
         }
 
@@ -120,7 +120,7 @@ namespace DalbeRen
         {
             get
             {
-                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.BACKPORT_SELECT) != 0;
+                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_STIM_BACKPORT) != 0;
             }
         }
 
@@ -128,7 +128,7 @@ namespace DalbeRen
         {
             get
             {
-                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.Z_DRIVE) != 0;
+                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_ZSTAGE) != 0;
             }
         }
 
@@ -136,7 +136,7 @@ namespace DalbeRen
         {
             get
             {
-                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.XY_STAGE) != 0;
+                return (AppShared.JallaRiaSdk.AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_XYSTAGE) != 0;
             }
         }
 
@@ -150,7 +150,7 @@ namespace DalbeRen
             uint DeviceCount = 0;
             JALLARIA_DeviceType[] outDeviceInfo = null;
 
-            if (this._JallaRiaMicDrv.MIC_GetDeviceList(ref DeviceCount, ref outDeviceInfo) != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (this._JallaRiaMicDrv.MIC_GetDeviceList(ref DeviceCount, out outDeviceInfo) != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_GetDeviceList is failed.");
             }
@@ -191,14 +191,14 @@ namespace DalbeRen
 
                 if (IsSimulator)
                 {
-                    ret = (_JallaRiaMicDrv.MIC_SimulatorOpen(0, ref _AccessoryMask, ErrMsgMaxSize, ref pErrMsg));
+                    ret = (_JallaRiaMicDrv.MIC_SimulatorOpen(0, ref _AccessoryMask, ErrMsgMaxSize, out pErrMsg));
                 }
                 else
                 {
                     // The last listed device is opened, so with several devices attached the
                     // highest index wins; the log line below prints the count rather than the
                     // index that was opened.
-                    ret = (_JallaRiaMicDrv.MIC_Open((int)(DeviceCount - 1), ref _AccessoryMask, ErrMsgMaxSize, ref pErrMsg));
+                    ret = (_JallaRiaMicDrv.MIC_Open((int)(DeviceCount - 1), ref _AccessoryMask, ErrMsgMaxSize, out pErrMsg));
                 }
 
                 JallaRia_Log.Info(string.Format("MIC_Open. ( Simulator: {0}, Device index: {1} ) => Mask: 0x{2}, Result: {3}, Message: \"{4}\"", IsSimulator, DeviceCount, _AccessoryMask.ToString("X"), ret.ToString(), pErrMsg));
@@ -207,7 +207,7 @@ namespace DalbeRen
                 // refreshed (possibly with zeros) on every connect attempt.
                 GetAccessoryCtlType();
 
-                return (ret == Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK);
+                return (ret == Net.JALLARIA_LX_RESULT.LX_OK);
             }
         }
 
@@ -228,11 +228,11 @@ namespace DalbeRen
                 _AccessoryMask = 0;
 
                 Net.JALLARIA_LX_RESULT ret = JallaRiaMicDrv.MIC_Close();
-                if (ret != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+                if (ret != Net.JALLARIA_LX_RESULT.LX_OK)
                 {
                     JallaRia_Log.Error("MIC_Close is failed.");
                 }
-                return (ret == Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK);
+                return (ret == Net.JALLARIA_LX_RESULT.LX_OK);
             }
         }
 
@@ -310,7 +310,7 @@ namespace DalbeRen
 
             mMetaData.uiMetaDataUsageMask = nMetaData;
 
-            if(this._JallaRiaMicDrv.MIC_MetadataGet(ref mMetaData) != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if(this._JallaRiaMicDrv.MIC_MetadataGet(ref mMetaData) != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 mMetaData.uiMetaDataUsageMask = 0;
                 JallaRia_Log.Error("MIC_MetadataGet failed. Mask: 0x" + nMetaData.ToString("X"));
@@ -328,7 +328,7 @@ namespace DalbeRen
         {
             bool result = true;
             Net.JALLARIA_LX_RESULT ret = this._JallaRiaMicDrv.MIC_DedicatedCommand(OptFileType, out OpticsPartsList);
-            if (ret != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (ret != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error(string.Format("GetOpticsPartsList failed. FILETYPE:{0},Result:{1}", OptFileType, ret.ToString()));
                 result = false;
@@ -366,21 +366,21 @@ namespace DalbeRen
             switch (OptFileType)
             {
 
-                case (JALLARIA_SDK_OPT_FILETYPE.FILTERBLOCK):
+                case (JALLARIA_SDK_OPT_FILETYPE.FilterBlockNames):
                     setList = Resources.FilterList;
-                    if (File.Exists(GetBellerioFilterPath()))
+                    if (System.IO.File.Exists(GetBellerioFilterPath()))
                     {
                         filePath = GetBellerioFilterPath();
                     }
                     break;
-                case (JALLARIA_SDK_OPT_FILETYPE.STIMBACKPORT):
+                case (JALLARIA_SDK_OPT_FILETYPE.StimBackPortNames):
                     setList = Resources.StimBackPortList;
-                    if (File.Exists(GetBellerioStimPath()))
+                    if (System.IO.File.Exists(GetBellerioStimPath()))
                     {
                         filePath = GetBellerioStimPath();
                     }
                     break;
-                case (JALLARIA_SDK_OPT_FILETYPE.FILTERBLOCK_CNV):
+                case (JALLARIA_SDK_OPT_FILETYPE.FilterNameCnvList):
                     setList = Resources.FilterListCnv;
                     break;
                 default:
@@ -396,7 +396,7 @@ namespace DalbeRen
             {
                 if (filePath != "")
                 {
-                    setList = File.ReadAllText(filePath);
+                    setList = System.IO.File.ReadAllText(filePath);
                 }
                 // All three line-ending styles are accepted, so a file edited on any platform
                 // parses the same way.
@@ -453,7 +453,7 @@ namespace DalbeRen
             Net.MIC_Command cmd = Net.MIC_Command.New();
             cmd.CommandString = CommandString;
             Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref uiOutParam);
-            if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + CommandString + ",Result:" + eProc.ToString());
                 bStatus = false;
@@ -466,7 +466,7 @@ namespace DalbeRen
             Net.MIC_Command cmd = Net.MIC_Command.New();
             cmd.CommandString = CommandString;
             Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref iOutParam);
-            if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + CommandString + ",Result:" + eProc.ToString());
                 bStatus = false;
@@ -504,7 +504,7 @@ namespace DalbeRen
             cmd.CommandDataSet(param);
             Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref output);
 
-            if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error(string.Format("MIC_DedicatedCommand failed. Command:{0}, FunctionID:{1}, Result:{2}", cmd.CommandString, FunctinoID, eProc.ToString()));
                 result = false;
@@ -530,7 +530,7 @@ namespace DalbeRen
             cmd.CommandString = CommandString;
             cmd.CommandDataSet(uiParam);
             Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd);
-            if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + CommandString + ",Result:" + eProc.ToString());
                 bStatus = false;
@@ -546,7 +546,7 @@ namespace DalbeRen
             cmd.CommandString = CommandString;
             cmd.CommandDataSet(uiParam);
             Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd);
-            if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + CommandString + ",Result:" + eProc.ToString());
                 bStatus = false;
@@ -585,7 +585,7 @@ namespace DalbeRen
             cmd.CommandString = Net.JALLARIA_DEDICATED_CMD.SET_PROGRAMMABLE_SWITCH;
             cmd.CommandDataSet(param);
             Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd);
-            if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + cmd.CommandString + ",Result:" + eProc.ToString());
                 result = false;
@@ -601,7 +601,7 @@ namespace DalbeRen
         {
             Net.MIC_Command cmd = Net.MIC_Command.New();
             cmd.CommandString = Net.JALLARIA_DEDICATED_CMD.SAVE_METADATAS;
-            return (this._JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd) == Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK);
+            return (this._JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd) == Net.JALLARIA_LX_RESULT.LX_OK);
         }
 
         //--------------------------------------------------------------------------
@@ -623,7 +623,7 @@ namespace DalbeRen
             //Data取得処理
             var ret = this._JallaRiaMicDrv.MIC_DataGet(ref dat);
 
-            if (ret != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (ret != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 dat.uiDataUsageMask = 0;
                 JallaRia_Log.Error("GetMICData failed. Result:" + ret.ToString());
@@ -637,7 +637,7 @@ namespace DalbeRen
             Net.MIC_Command cmd = Net.MIC_Command.New();
             cmd.CommandString = CommandString;
             Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd);
-            if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + CommandString + ",Result:" + eProc.ToString());
             }
@@ -649,7 +649,7 @@ namespace DalbeRen
             cmd.CommandString = CommandString;
             cmd.CommandDataSet(iVal);
             Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref sOut);
-            if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + cmd.CommandString + ",Result:" + eProc.ToString());
                 bStatus = false;
@@ -663,7 +663,7 @@ namespace DalbeRen
             cmd.CommandString = CommandString;
             cmd.CommandDataSet(strParam);
             Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd);
-            if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + cmd.CommandString + ",Result:" + eProc.ToString());
                 bStatus = false;
@@ -678,7 +678,7 @@ namespace DalbeRen
                 cmd.CommandString = CommandString;
                 cmd.CommandDataSet(iVal);
                 Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref sOut);
-                if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+                if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
                 {
                     JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + cmd.CommandString + ",Result:" + eProc.ToString());
                     bStatus = false;
@@ -694,7 +694,7 @@ namespace DalbeRen
             cmd.CommandString = CommandString;
             cmd.CommandDataSet(iVal);
             Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd);
-            if (eProc != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + cmd.CommandString + ",Result:" + eProc.ToString());
                 bStatus = false;
@@ -1071,8 +1071,8 @@ namespace DalbeRen
         public Net.MIC_MetaData GetXYLimitsMetaData()
         {
             Net.JALLARIA_MICMETADATA_MASK XYLimitsMask = 0;
-            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_XRANGELOG;
-            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_YRANGELOG;
+            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_XRangeLog;
+            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_YRangeLog;
 
             return MICMetadataGet(XYLimitsMask);
         }
@@ -1084,25 +1084,25 @@ namespace DalbeRen
         public Net.JALLARIA_LX_RESULT SetXYLimitsMetaData(int Xpos, int Ypos, int Location)
         {
             Net.JALLARIA_MICMETADATA_MASK XYLimitsMask = 0;
-            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_YRANGELOG;
-            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_XRANGELOG;
+            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_YRangeLog;
+            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_XRangeLog;
             Net.MIC_MetaData metaData = MICMetadataGet(XYLimitsMask);
 
             Net.JALLARIA_MICMETADATA_MASK SetMetaDataMask = 0;
             if (metaData.iXYStage_XRangeLog[Location] != Xpos)
             {
-                SetMetaDataMask |= Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_XRANGELOG;
+                SetMetaDataMask |= Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_XRangeLog;
                 metaData.iXYStage_XRangeLog[Location] = Xpos;
             }
             if (metaData.iXYStage_YRangeLog[Location] != Ypos)
             {
-                SetMetaDataMask |= Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_YRANGELOG;
+                SetMetaDataMask |= Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_YRangeLog;
                 metaData.iXYStage_YRangeLog[Location] = Ypos;
             }
 
             if (SetMetaDataMask == 0)
             {
-                return Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK;
+                return Net.JALLARIA_LX_RESULT.LX_OK;
             }
 
             string message = "";
@@ -1110,14 +1110,14 @@ namespace DalbeRen
             // below still goes ahead, and the message is shown afterwards.
             if (Location == UPPER_LEFT)
             {
-                if ((SetMetaDataMask & Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_XRANGELOG) != 0)
+                if ((SetMetaDataMask & Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_XRangeLog) != 0)
                 {
                     if (Xpos < -340000 || Xpos > -10000)
                     {
                         message += "X Left limit is out of range. X Left limit can be in range < -34000um to -1000um >.\n";
                     }
                 }
-                if ((SetMetaDataMask & Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_YRANGELOG) != 0)
+                if ((SetMetaDataMask & Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_YRangeLog) != 0)
                 {
                     if (Ypos < -270000 || Ypos > -10000)
                     {
@@ -1127,14 +1127,14 @@ namespace DalbeRen
             }
             else 
             {
-                if ((SetMetaDataMask & Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_XRANGELOG) != 0)
+                if ((SetMetaDataMask & Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_XRangeLog) != 0)
                 {
                     if (Xpos > 340000 || Xpos < 10000)
                     {
                         message += "X Right limit is out of range. X Right limit can be in range < 1000um to 34000um >.\n";
                     }
                 }
-                if ((SetMetaDataMask & Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_YRANGELOG) != 0)
+                if ((SetMetaDataMask & Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_YRangeLog) != 0)
                 {
                     if (Ypos > 270000 || Ypos < 10000)
                     {
@@ -1144,7 +1144,7 @@ namespace DalbeRen
             }
             metaData.uiMetaDataUsageMask = SetMetaDataMask;
             Net.JALLARIA_LX_RESULT ret = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_MetadataSet(ref metaData);
-            if (ret != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (ret != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 // A rejected write with no range message is reported as the current position
                 // sitting on the limit.
@@ -1169,8 +1169,8 @@ namespace DalbeRen
         {
             //ZZ_XYSTAGE_XRANGELOG・ZZ_XYSTAGE_YRANGELOG を元に戻す。
             Net.JALLARIA_MICMETADATA_MASK XYLimitsMask = 0;
-            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_YRANGELOG;
-            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.ZZ_XYSTAGE_XRANGELOG;
+            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_YRangeLog;
+            XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_XRangeLog;
             Net.MIC_MetaData metaData = MICMetadataGet(XYLimitsMask);
             Point[] pPoint = { new Point(-340000, -270000), new Point(340000, 270000) };
             
@@ -1182,7 +1182,7 @@ namespace DalbeRen
             metaData.iXYStage_YRangeLog[Location] = y;
 
             Net.JALLARIA_LX_RESULT ret = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_MetadataSet(ref metaData);
-            if (ret != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (ret != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 string message = "Current XY position is on software limit.";
                 JallaRia_Log.Error(string.Format("ClearXYLImitsMetadata() MIC_MetadataSet is failed. Result:{0},{1} X {2} Y {3} {4}", message, ret.ToString(), x, y, Location));
@@ -1193,7 +1193,7 @@ namespace DalbeRen
 
         public bool SetZLimitMetadata(int Zpos)
         {
-            Net.JALLARIA_MICMETADATA_MASK ZLimitsMask = Net.JALLARIA_MICMETADATA_MASK.ZZ_ZDRIVE_ORNAMENT_RANGELOG;
+            Net.JALLARIA_MICMETADATA_MASK ZLimitsMask = Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_ZDrive_RangeLog;
 
             Net.MIC_MetaData metaData = MICMetadataGet(ZLimitsMask);
             string message;
@@ -1213,9 +1213,9 @@ namespace DalbeRen
             }
             metaData.iZDrive_RangeLog[UPPER_Z] = Zpos;
 
-            metaData.uiMetaDataUsageMask = Net.JALLARIA_MICMETADATA_MASK.ZZ_ZDRIVE_ORNAMENT_RANGELOG;
+            metaData.uiMetaDataUsageMask = Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_ZDrive_RangeLog;
             Net.JALLARIA_LX_RESULT ret = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_MetadataSet(ref metaData);
-            if (ret != Net.JALLARIA_LX_RESULT.JALLARIA_LX_RESULT_OK)
+            if (ret != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 message = "Current Z position is on software limit.";
                 JallaRia_Log.Error("MIC_MetadataSet is failed. Result:" + message + "," + ret.ToString());

@@ -94,7 +94,7 @@ namespace DalbeRen.Data
 
             JallaRia_Log.Info("Set Upper_Z limit. Z :" + mdc.Upper_Z + " IsSet :" + set);
 
-            if (JALLARIA_LX_RESULT.SUCCESS != Result)
+            if (JALLARIA_LX_RESULT.LX_OK != Result)
             {
                 JallaRia_MsgBox.Show("Limit Setting was faild.", "JALLARIA SetupTool", MessageBoxButtons.OK);
             }
@@ -329,7 +329,7 @@ namespace DalbeRen.Data
             MIC_Objective[] lObjs = null;
             MIC_Command lCmd = MIC_Command.New();
             lCmd.CommandString = JALLARIA_DEDICATED_CMD.GET_OBJECTIVES_LIST;
-            if (JALLARIA_LX_RESULT.SUCCESS == JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref lCmd, ref lObjs))
+            if (JALLARIA_LX_RESULT.LX_OK == JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref lCmd, out lObjs))
             {
                 lResult = new Objective[lObjs.Length];
                 for (int i = 0; i < lObjs.Length; ++i)

@@ -68,24 +68,24 @@ namespace DalbeRen.SetupItems
         public void UpdateGUI_AccessoryMask(JALLARIA_ACCESSORY_MASK AccessoryMask)
         {
             RestoreLocation();
-            var ControlType = AppShared.JallaRiaSdk.GetAccessoryCtlType();
+            AppShared.JallaRiaSdk.GetAccessoryCtlType();
             bool DIALampConnMode = (AppShared.Settings.MicSettings.MicSendSettings.Connection.DIALamp != 0);
-            bool OpticalPathConnMode = AppShared.JallaRiaSdk.LightPathControlType != JALLARIA_ACCESSORY_CTRL_TYPE.NONE;
-            bool FilterTurrethasAccess = AppShared.JallaRiaSdk.FilterControlType != JALLARIA_ACCESSORY_CTRL_TYPE.NONE;
-            bool ZoomControlPortConnMode = AppShared.JallaRiaSdk.ZoomControlType != JALLARIA_ACCESSORY_CTRL_TYPE.NONE;
+            bool OpticalPathConnMode = AppShared.JallaRiaSdk.LightPathControlType != (int)JALLARIA_ACCESSORY_CTRL_TYPE.NONE;
+            bool FilterTurrethasAccess = AppShared.JallaRiaSdk.FilterControlType != (int)JALLARIA_ACCESSORY_CTRL_TYPE.NONE;
+            bool ZoomControlPortConnMode = AppShared.JallaRiaSdk.ZoomControlType != (int)JALLARIA_ACCESSORY_CTRL_TYPE.NONE;
             // Filter turret, optical path and zoom port also need a control type other than NONE.
             // The DIA lamp goes by DIA_IsMounted and a non-zero Connection.DIALamp, not by the
             // mask.
-            ChangeFontColor(lbl_ZStage, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.Z_STAGE) != 0));
-            ChangeFontColor(lbl_XYStage, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.XY_STAGE) != 0));
-            ChangeFontColor(lbl_FilterTurret, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.FILTER_TURRET) != 0) & FilterTurrethasAccess);
-            ChangeFontColor(lbl_FilterTurretShutter, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.FILTER_SHUTTER) != 0));
-            ChangeFontColor(lbl_OpticalPath, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.LUMI_PORT_TURRET) != 0) & OpticalPathConnMode);
+            ChangeFontColor(lbl_ZStage, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_ZSTAGE) != 0));
+            ChangeFontColor(lbl_XYStage, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_XYSTAGE) != 0));
+            ChangeFontColor(lbl_FilterTurret, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_TURRET1) != 0) & FilterTurrethasAccess);
+            ChangeFontColor(lbl_FilterTurretShutter, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_TURRET1SHUTTER) != 0));
+            ChangeFontColor(lbl_OpticalPath, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_LIGHTPATH) != 0) & OpticalPathConnMode);
             ChangeFontColor(lbl_DIALamp, AppShared.JallaRiaSdk.DIA_IsMounted & DIALampConnMode);
-            ChangeFontColor(lbl_DIAShutter, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.DIA_SHUTTER) != 0));
-            ChangeFontColor(lbl_JoyStick, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.JOYSTICK) != 0));
-            ChangeFontColor(lbl_ZoomPort, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.ZOOM_PORT) != 0) & ZoomControlPortConnMode);
-            ChangeFontColor(lbl_StimBackPort, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.STIM_BK_PORT) != 0));
+            ChangeFontColor(lbl_DIAShutter, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_SHUTTER) != 0));
+            ChangeFontColor(lbl_JoyStick, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_JOY) != 0));
+            ChangeFontColor(lbl_ZoomPort, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_ZOOM) != 0) & ZoomControlPortConnMode);
+            ChangeFontColor(lbl_StimBackPort, ((AccessoryMask & JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_STIM_BACKPORT) != 0));
 
             List<Label> tempLabels = new List<Label>();
             tempLabels.AddRange(new Label[] { lbl_ZStage, lbl_XYStage, lbl_FilterTurret, lbl_FilterTurretShutter, lbl_OpticalPath, lbl_DIALamp, lbl_DIAShutter, lbl_JoyStick, lbl_ZoomPort, lbl_StimBackPort   });
