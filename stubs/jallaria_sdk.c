@@ -508,9 +508,12 @@ static int32_t run_command(const Native_MIC_Command *cmd, void *out, void **outP
     return dedicated(&c);
 }
 
+/* A refused command leaves an empty result: zero values, empty text. */
 int32_t MIC_DedicatedCommand(const Native_MIC_Command *cmd, void *out)
 {
-    return run_command(cmd, out, NULL);
+    int32_t result = run_command(cmd, out, NULL);
+    if (result != LX_OK && out) memset(out, 0, 8);
+    return result;
 }
 
 int32_t MIC_DedicatedCommand_OutPtr(const Native_MIC_Command *cmd, void **outPtr)

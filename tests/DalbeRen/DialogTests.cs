@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DalbeRen;
+using DalbeRen.Data;
+using DalbeRen.Util;
+using Xunit;
+
+namespace JallaRia.Tests.DalbeRen
+{
+    public class DialogTests
+    {
+        /// <summary>True when the text box refuses the key typed after text.</summary>
+        static bool Refuses(JallaRia_EditText.InputType type, string text, char key, int intDigits = -1, int decDigits = -1, string strLimit = null)
+        {
+            using (JallaRia_EditText form = new JallaRia_EditText(type, 6, strLimit, intDigits, decDigits))
+            {
+                TextBox box = Modal.Find<TextBox>(form, "tbEditText");
+                box.Text = text;
+                box.Select(text.Length, 0);
+                KeyPressEventArgs e = new KeyPressEventArgs(key);
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { e });
+                return e.Handled;
+            }
+        }
+
+        [Fact]
+        public void EditTextRefusesKeysOutsideItsInputType()
+        {
+            Assert.False(Refuses(JallaRia_EditText.InputType.Str, "ab", 'c'));
+            Assert.True(Refuses(JallaRia_EditText.InputType.Str, "ab", ' ', strLimit: "^.*$"));
+            Assert.True(Refuses(JallaRia_EditText.InputType.Str, "12", 'c', strLimit: "^[0-9]*$"));
+            Assert.True(Refuses(JallaRia_EditText.InputType.Str, "123456", '7', strLimit: "^[0-9]*$"));
+
+            Assert.False(Refuses(JallaRia_EditText.InputType.Int, "-12", '3', 3));
+            Assert.True(Refuses(JallaRia_EditText.InputType.Int, "123", '4', 3));
+            Assert.True(Refuses(JallaRia_EditText.InputType.Int, "1", '.'));
+
+            Assert.True(Refuses(JallaRia_EditText.InputType.UInt, "", '-'));
+            Assert.False(Refuses(JallaRia_EditText.InputType.UInt, "12", '3'));
+
+            Assert.False(Refuses(JallaRia_EditText.InputType.Dec, "-12.3", '4', 3, 2));
+            Assert.True(Refuses(JallaRia_EditText.InputType.Dec, "12.34", '5', 3, 2));
+            Assert.True(Refuses(JallaRia_EditText.InputType.Dec, "123", '4', 3, 2));
+            Assert.False(Refuses(JallaRia_EditText.InputType.Dec, "123", '\b', 3, 2));
+
+            Assert.True(Refuses(JallaRia_EditText.InputType.UDec, "", '-'));
+            Assert.False(Refuses(JallaRia_EditText.InputType.UDec, "1.", '5'));
+        }
+
+        [Fact]
+        public void SelectRadioReturnsTheChosenIndex()
+        {
+            int index = 0;
+            DialogResult result;
+            using (new Modal().Then<JallaRia_SelectRadio>(f =>
+            {
+                Modal.Find<SelectRadioPanel>(f, "pnlRadio").SelectItem(2);
+                Modal.Click(f, "btnOK");
+            }))
+            {
+                result = JallaRia_SelectRadio.Show(null, "Pick", new List<string> { "a", "b", "c" }, ref index);
+            }
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(2, index);
+        }
+
+        static Objective Lens(string series, string mag, string name)
+        {
+            return new Objective { Series = series, Mag = mag, Name = name };
+        }
+
+        static string Shown(Form form)
+        {
+            return string.Join(",", Modal.Find<SelectRadioPanel>(form, "pnlRadio").Controls.OfType<RadioButton>().Where(r => r.Visible).Select(r => r.Text));
+        }
+
+        [Fact]
+        public void SelectObjectiveFiltersBySeriesMagnificationAndProductCode()
+        {
+            List<Objective> lenses = new List<Objective> { Lens("Plan", "10x", "P10"), Lens("Apo", "20x", "A20"), Lens("Apo", "60x", "A60") };
+            List<string> shown = new List<string>();
+            int index = -1;
+            DialogResult result;
+            using (new Modal()
+                .Then<JallaRia_SelectObjective>(f => Modal.Click(f, "btnSeries"))
+                .Then<JallaRia_SelectRadio>(f => { Modal.Find<SelectRadioPanel>(f, "pnlRadio").SelectItem(2); Modal.Click(f, "btnOK"); })
+                .Then<JallaRia_SelectObjective>(f => { shown.Add(Shown(f)); Modal.Click(f, "btnMag"); })
+                .Then<JallaRia_SelectRadio>(f => { Modal.Find<SelectRadioPanel>(f, "pnlRadio").SelectItem(1); Modal.Click(f, "btnOK"); })
+                .Then<JallaRia_SelectObjective>(f => { shown.Add(Shown(f)); Modal.Click(f, "btnSeriesClear"); Modal.Click(f, "btnProductCode"); })
+                .Then<JallaRia_EditText>(f => { Modal.Find<TextBox>(f, "tbEditText").Text = "60"; Modal.Click(f, "btnOK"); })
+                .Then<JallaRia_SelectObjective>(f =>
+                {
+                    shown.Add(Shown(f));
+                    Modal.Find<SelectRadioPanel>(f, "pnlRadio").SelectItem(3);
+                    Modal.Click(f, "btnOK");
+                }))
+            {
+                result = JallaRia_SelectObjective.Show(null, "Objective", lenses, ref index);
+            }
+            Assert.Equal(new[] { "----,Apo/20x/A20,Apo/60x/A60", "----,Apo/20x/A20", "----,Apo/60x/A60" }, shown);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(2, index);
+        }
+    }
+}
