@@ -18,11 +18,23 @@ namespace JallaRia.Tests
         public const string MaskSetting = "JALLARIA_STUB_ACCESSORY_MASK";
         public static readonly string TempDir = Path.Combine(Path.GetTempPath(), "jallaria-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id);
 
+        public static readonly string LogDir = Path.Combine(TempDir, "Log");
+
         static StandIn()
         {
             Directory.CreateDirectory(TempDir);
-            JallaRia_Log.Initialize(Path.Combine(TempDir, "Log"), "JallaRiaSetup", LogLevel.DEBUG, 365);
+            InitLog();
             JallaRia_Settings.FilePath = Path.Combine(TempDir, "JallaRia_Settings.xml");
+        }
+
+        public static void InitLog()
+        {
+            JallaRia_Log.Initialize(LogDir, "JallaRiaSetup", LogLevel.DEBUG, 365);
+        }
+
+        public static string LogText()
+        {
+            return string.Concat(Directory.GetFiles(LogDir).Select(System.IO.File.ReadAllText));
         }
 
         /// <summary>Opens the program's own connection with the given accessories mounted.</summary>

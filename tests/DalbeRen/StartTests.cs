@@ -18,6 +18,7 @@ namespace JallaRia.Tests.DalbeRen
             System.IO.File.Delete(JallaRia_Settings.FilePath);
             AppShared.Settings = new JallaRia_Settings();
             typeof(JallaRia_Setup).Assembly.EntryPoint.Invoke(null, null);
+            StandIn.InitLog();
         }
 
         [Fact]
