@@ -47,7 +47,7 @@ namespace CalbeTo.Net
             /// </summary>
             public void CommandDataAlloc(string sText)
             {
-                byte[] bytes = Encoding.UTF8.GetBytes((sText ?? string.Empty) + "\0");
+                byte[] bytes = Encoding.UTF8.GetBytes(sText + "\0");
                 CommandDataAlloc(bytes.Length);
                 Marshal.Copy(bytes, 0, pCommandData, bytes.Length);
             }
