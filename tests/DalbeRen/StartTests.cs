@@ -1,6 +1,4 @@
-using System.IO;
 using System.Windows.Forms;
-using CalbeTo.Net;
 using DalbeRen;
 using DalbeRen.Data;
 using Xunit;
@@ -35,7 +33,7 @@ namespace JallaRia.Tests.DalbeRen
         [Fact]
         public void OkOnTheLicenceOpensTheConnectedSetupAndIsRemembered()
         {
-            StandIn.Connect(StandIn.All);
+            System.Environment.SetEnvironmentVariable(StandIn.MaskSetting, null);
             AppShared.JallaRiaSdk.Disconnect();
             bool connected = false;
             bool zDriveListed = false;
