@@ -101,34 +101,48 @@ namespace JallaRia.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
+        static Form Top()
+        {
+            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (f is JallaRia_DialogBase || f is JallaRia_Setup));
+        }
+
+        /// <summary>
+        /// True when every modal loop on the stack belongs to a visible dialog: a dialog just
+        /// closed may still be unwinding its loop before its caller has used the answer.
+        /// </summary>
+        static bool Settled()
+        {
+            int loops = new System.Diagnostics.StackTrace().GetFrames().Select(f => f.GetMethod())
+                .Count(m => m.DeclaringType == typeof(Form) && m.Name == "ShowDialog" && m.GetParameters().Length == 1);
+            return loops == Application.OpenForms.Cast<Form>().Count(f => f.Visible && f.Modal);
+        }
+
+        bool Ready(Form top)
+        {
+            return top != null && Settled() && (steps.Count > 0 ? steps.Peek().Key.IsInstanceOfType(top) : top is JallaRia_DialogBase);
+        }
+
         void Step()
         {
-            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !pending.Contains(f) && (f is JallaRia_DialogBase || f is JallaRia_Setup));
-            if (top == null)
+            Form top = Top();
+            if (!Ready(top) || pending.Contains(top))
             {
                 return;
             }
-            Action<Form> action;
-            if (steps.Count > 0)
+            // The action runs from the message queue, so a dialog it opens does not block the timer.
+            pending.Add(top);
+            top.BeginInvoke((Action)(() =>
             {
-                if (!steps.Peek().Key.IsInstanceOfType(top))
+                pending.Remove(top);
+                if (Top() != top || !Ready(top))
                 {
                     return;
                 }
-                action = steps.Dequeue().Value;
-            }
-            else if (top is JallaRia_DialogBase)
-            {
-                action = f => Click(f, Find<Button>(f, "btnCancel").Visible ? "btnCancel" : "btnOK");
-            }
-            else
-            {
-                return;
-            }
-            Seen.Add(string.Join(" ", top.Controls.Cast<Control>().Where(c => c is Label || c is TextBox).Select(c => c.Text)));
-            // The action runs from the message queue, so a dialog it opens does not block the timer.
-            pending.Add(top);
-            top.BeginInvoke((Action)(() => { pending.Remove(top); action(top); }));
+                Seen.Add(string.Join(" ", top.Controls.Cast<Control>().Where(c => c is Label || c is TextBox).Select(c => c.Text)));
+                Action<Form> action = (steps.Count > 0) ? steps.Dequeue().Value
+                    : f => Click(f, Find<Button>(f, "btnCancel").Visible ? "btnCancel" : "btnOK");
+                action(top);
+            }));
         }
 
         public void Dispose()
