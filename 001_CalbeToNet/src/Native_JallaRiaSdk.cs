@@ -123,54 +123,40 @@ namespace CalbeTo.Net
     /// Each task registers the user's delegate with the native side and holds it, so the
     /// collector cannot free it while the native side may still call it; Stop unregisters it.
     /// </summary>
-    internal class Native_MetaDataCallBackTask
+    internal class Native_CallbackTask<TCallbackFunc> where TCallbackFunc : class
     {
-        private JallaRiaMicDriver.MIC_MetaDataCallbackFunc m_CallbackFunc;
+        private TCallbackFunc m_CallbackFunc;
+        private readonly Func<TCallbackFunc, JALLARIA_LX_RESULT> m_Register;
 
+        protected Native_CallbackTask(TCallbackFunc CallbackFunc, Func<TCallbackFunc, JALLARIA_LX_RESULT> Register)
+        {
+            m_CallbackFunc = CallbackFunc;
+            m_Register = Register;
+            m_Register(m_CallbackFunc);
+        }
+
+        public void Stop()
+        {
+            m_Register(null);
+            m_CallbackFunc = null;
+        }
+    }
+
+    internal class Native_MetaDataCallBackTask : Native_CallbackTask<JallaRiaMicDriver.MIC_MetaDataCallbackFunc>
+    {
         public Native_MetaDataCallBackTask(JallaRiaMicDriver.MIC_MetaDataCallbackFunc CallbackFunc)
-        {
-            m_CallbackFunc = CallbackFunc;
-            Native_JallaRiaSdk.MIC_MetaDataCallbackSet(m_CallbackFunc);
-        }
-
-        public void Stop()
-        {
-            Native_JallaRiaSdk.MIC_MetaDataCallbackSet(null);
-            m_CallbackFunc = null;
-        }
+            : base(CallbackFunc, Native_JallaRiaSdk.MIC_MetaDataCallbackSet) { }
     }
 
-    internal class Native_GeneralCallbackTask
+    internal class Native_GeneralCallbackTask : Native_CallbackTask<JallaRiaMicDriver.MIC_GeneralCallbackFunc>
     {
-        private JallaRiaMicDriver.MIC_GeneralCallbackFunc m_CallbackFunc;
-
         public Native_GeneralCallbackTask(JallaRiaMicDriver.MIC_GeneralCallbackFunc CallbackFunc)
-        {
-            m_CallbackFunc = CallbackFunc;
-            Native_JallaRiaSdk.MIC_GeneralCallbackSet(m_CallbackFunc);
-        }
-
-        public void Stop()
-        {
-            Native_JallaRiaSdk.MIC_GeneralCallbackSet(null);
-            m_CallbackFunc = null;
-        }
+            : base(CallbackFunc, Native_JallaRiaSdk.MIC_GeneralCallbackSet) { }
     }
 
-    internal class Native_DedicatedCallbackTask
+    internal class Native_DedicatedCallbackTask : Native_CallbackTask<JallaRiaMicDriver.MIC_DedicatedCallbackFunc>
     {
-        private JallaRiaMicDriver.MIC_DedicatedCallbackFunc m_CallbackFunc;
-
         public Native_DedicatedCallbackTask(JallaRiaMicDriver.MIC_DedicatedCallbackFunc CallbackFunc)
-        {
-            m_CallbackFunc = CallbackFunc;
-            Native_JallaRiaSdk.MIC_DedicatedCallbackSet(m_CallbackFunc);
-        }
-
-        public void Stop()
-        {
-            Native_JallaRiaSdk.MIC_DedicatedCallbackSet(null);
-            m_CallbackFunc = null;
-        }
+            : base(CallbackFunc, Native_JallaRiaSdk.MIC_DedicatedCallbackSet) { }
     }
 }
