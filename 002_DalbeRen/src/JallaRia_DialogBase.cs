@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DalbeRen
@@ -14,6 +15,7 @@ namespace DalbeRen
         private Panel pnlSeparatorH;
         private Button btnOK;
         private Button btnCancel;
+        private bool okOnly;
 
         /// <summary>
         /// OK only after the OK button (or a derived dialog's confirmation); any other close is
@@ -45,14 +47,30 @@ namespace DalbeRen
         public DialogResult ShowDialogBase(Form parent, string caption, MessageBoxButtons buttons)
         {
             this.lblCaption.Text = caption;
-            if (buttons == MessageBoxButtons.OK)
-            {
-                this.btnCancel.Visible = false;
-                this.btnOK.Location = this.btnCancel.Location;
-            }
+            this.okOnly = (buttons == MessageBoxButtons.OK);
+            this.btnCancel.Visible = !this.okOnly;
+            // A derived dialog's own controls are added in front of the buttons.
+            this.btnOK.BringToFront();
+            this.btnCancel.BringToFront();
             this.StartPosition = (parent == null) ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
             this.ShowDialog(parent);
             return this.DlgResult;
+        }
+
+        /// <summary>
+        /// Keeps the caption strip across the top and the buttons at the bottom right of whatever
+        /// size the dialog ends with: Mono does not follow the anchors when a derived dialog's
+        /// designer resizes or font-scales the form.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            Size client = this.ClientSize;
+            this.lblCaption.Width = client.Width;
+            this.pnlSeparatorH.Width = client.Width;
+            this.btnCancel.Location = new Point(client.Width - 15 - this.btnCancel.Width, client.Height - 18 - this.btnCancel.Height);
+            this.btnOK.Location = this.okOnly ? this.btnCancel.Location
+                : new Point(this.btnCancel.Left - 15 - this.btnOK.Width, this.btnCancel.Top);
         }
 
         protected void btnOK_Click(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -49,21 +50,37 @@ namespace JallaRia.Tests.DalbeRen
             Assert.False(Refuses(JallaRia_EditText.InputType.UDec, "1.", '5'));
         }
 
+        /// <summary>True for OK and Cancel when each lies inside the shown dialog and is the control at its own centre.</summary>
+        static bool ButtonsOnTop(Form form)
+        {
+            return new[] { "btnOK", "btnCancel" }.Select(name => Modal.Find<Button>(form, name)).All(button =>
+                form.ClientRectangle.Contains(button.Bounds)
+                && form.GetChildAtPoint(new Point(button.Left + button.Width / 2, button.Top + button.Height / 2)) == button);
+        }
+
         [Fact]
         public void SelectRadioReturnsTheChosenIndex()
         {
             int index = 0;
             DialogResult result;
+            bool onTop = false;
             using (new Modal().Then<JallaRia_SelectRadio>(f =>
             {
+                onTop = ButtonsOnTop(f);
                 Modal.Find<SelectRadioPanel>(f, "pnlRadio").SelectItem(2);
                 Modal.Click(f, "btnOK");
             }))
             {
                 result = JallaRia_SelectRadio.Show(null, "Pick", new List<string> { "a", "b", "c" }, ref index);
             }
+            Assert.True(onTop);
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(2, index);
+
+            using (new Modal().Then<JallaRia_SelectRadio>(f => Modal.Click(f, "btnCancel")))
+            {
+                Assert.Equal(DialogResult.Cancel, JallaRia_SelectRadio.Show(null, "Pick", new List<string> { "a", "b", "c" }, ref index));
+            }
         }
 
         static Objective Lens(string series, string mag, string name)
@@ -83,8 +100,9 @@ namespace JallaRia.Tests.DalbeRen
             List<string> shown = new List<string>();
             int index = -1;
             DialogResult result;
+            bool onTop = false;
             using (new Modal()
-                .Then<JallaRia_SelectObjective>(f => Modal.Click(f, "btnSeries"))
+                .Then<JallaRia_SelectObjective>(f => { onTop = ButtonsOnTop(f); Modal.Click(f, "btnSeries"); })
                 .Then<JallaRia_SelectRadio>(f => { Modal.Find<SelectRadioPanel>(f, "pnlRadio").SelectItem(2); Modal.Click(f, "btnOK"); })
                 .Then<JallaRia_SelectObjective>(f => { shown.Add(Shown(f)); Modal.Click(f, "btnMag"); })
                 .Then<JallaRia_SelectRadio>(f => { Modal.Find<SelectRadioPanel>(f, "pnlRadio").SelectItem(1); Modal.Click(f, "btnOK"); })
@@ -99,9 +117,15 @@ namespace JallaRia.Tests.DalbeRen
             {
                 result = JallaRia_SelectObjective.Show(null, "Objective", lenses, ref index);
             }
+            Assert.True(onTop);
             Assert.Equal(new[] { "----,Apo/20x/A20,Apo/60x/A60", "----,Apo/20x/A20", "----,Apo/60x/A60" }, shown);
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(2, index);
+
+            using (new Modal().Then<JallaRia_SelectObjective>(f => Modal.Click(f, "btnCancel")))
+            {
+                Assert.Equal(DialogResult.Cancel, JallaRia_SelectObjective.Show(null, "Objective", lenses, ref index));
+            }
         }
     }
 }
