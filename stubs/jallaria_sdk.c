@@ -24,6 +24,7 @@ enum { LX_OK = 0, LX_ERR_NOTIMPL = -2, LX_ERR_INVALIDARG = -4, LX_ERR_POINTER = 
 #define MASK_ZSTAGE (1ULL << 0)
 #define MASK_TURRET1 (1ULL << 4)
 #define MASK_LIGHTPATH (1ULL << 8)
+#define MASK_DIA_LAMP (1ULL << 21)
 #define MASK_ZOOM (1ULL << 24)
 
 #define META_OBJECTIVE 0x1ULL
@@ -463,6 +464,7 @@ static int32_t dedicated(const Command *c)
     if (!strcmp(n, "GET_LIGHTPATH_CONTROL_TYPE")) return write_int(c, (g_accessory & MASK_LIGHTPATH) != 0);
     if (!strcmp(n, "GET_TURRET1_CONTROL_TYPE")) return write_int(c, (g_accessory & MASK_TURRET1) != 0);
     if (!strcmp(n, "GET_ZOOM_CONTROL_TYPE")) return write_int(c, (g_accessory & MASK_ZOOM) != 0);
+    if (!strcmp(n, "GET_DIA_MOUNTED")) return write_int(c, (g_accessory & MASK_DIA_LAMP) != 0);
     if (!strcmp(n, "SET_MODE_PRESET_NAME")) {
         char *rest;
         int m = text ? mode_index((int32_t)strtol(text, &rest, 10)) : -1;

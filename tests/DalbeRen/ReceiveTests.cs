@@ -18,7 +18,6 @@ namespace JallaRia.Tests.DalbeRen
         {
             StandIn.Connect(StandIn.All);
             StandIn.MoveStage(0, 0, 0);
-            Sdk.SetdCommand_IntValue(JALLARIA_DEDICATED_CMD.SET_DIA_MOUNTED, 1);
             Sdk.SetdCommand_UIntValue(JALLARIA_DEDICATED_CMD.SET_ZESCAPE_POS, 1200);
             Sdk.SetdCommand_IntValue(JALLARIA_DEDICATED_CMD.SET_TURRET1_TORQUE, 3);
             Sdk.SetdCommand_IntValue(JALLARIA_DEDICATED_CMD.SET_STIM_BACKPORT_TORQUE, 4);
@@ -68,8 +67,9 @@ namespace JallaRia.Tests.DalbeRen
             StandIn.Connect(StandIn.All);
             Sdk.SetdCommand_UIntValue(JALLARIA_DEDICATED_CMD.SET_ZESCAPE_POS, 1200);
             Sdk.SetProgrammableSwitch(new uint[] { 42, 51, 151 });
-            StandIn.Connect(StandIn.All & ~JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_ZSTAGE);
+            StandIn.Connect(StandIn.All & ~(JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_ZSTAGE | JALLARIA_ACCESSORY_MASK.MIC_ACCESSORY_MASK_DIA_LAMP));
             AppShared.Settings.MicSettings.MicDirectSettings.Upper_Z = 7;
+            AppShared.Settings.MicSettings.MicSendSettings.Connection.DIALamp = 1;
             AppShared.Settings.MicSettings.MicSendSettings.Controller.FunctionList = new uint[3];
 
             using (new Modal())
@@ -79,6 +79,7 @@ namespace JallaRia.Tests.DalbeRen
             Assert.Equal(0u, AppShared.Settings.MicSettings.MicSendSettings.Movement.ZEscape);
             Assert.Equal(new uint[3], AppShared.Settings.MicSettings.MicSendSettings.Controller.FunctionList);
             Assert.Equal(7, AppShared.Settings.MicSettings.MicDirectSettings.Upper_Z);
+            Assert.Equal(0, AppShared.Settings.MicSettings.MicSendSettings.Connection.DIALamp);
         }
     }
 }
