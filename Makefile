@@ -14,8 +14,10 @@ build:
 	gcc -shared -fPIC -Wall -O2 -o $(PROGRAM)/libJallaRiaSdk.so stubs/jallaria_sdk.c -lm
 	cp $(PROGRAM)/libJallaRiaSdk.so $(TESTS)/
 
+# Mono can crash when it unloads an app domain that has used Windows Forms, so the tests run in
+# the runner's own domain.
 test: build
-	$(GUI) mono $(XUNIT) $(TESTS)/JallaRia.Tests.dll -noshadow -parallel none
+	$(GUI) mono $(XUNIT) $(TESTS)/JallaRia.Tests.dll -noshadow -parallel none -appdomains denied
 
 run: build
 	cd $(PROGRAM) && $(GUI) mono DalbeRen.exe
