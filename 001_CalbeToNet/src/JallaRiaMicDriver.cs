@@ -346,7 +346,7 @@ namespace CalbeTo.Net{
             }
             pUserOutParam = new MIC_OpticsParts[uiTotalDataCount];
 
-            int nPartOutSize = Marshal.SizeOf(typeof(MIC_Objective));
+            int nPartOutSize = Marshal.SizeOf(typeof(MIC_OpticsParts));
             MIC_Command command2 = MIC_Command.New();
             command2.CommandString = JALLARIA_DEDICATED_CMD.GET_OPTICSPARTS_LIST;
 
@@ -364,6 +364,7 @@ namespace CalbeTo.Net{
                     MIC_OpticsParts[] parts = new MIC_OpticsParts[1];
                     JallaRiaMicDriver_Utility.IntPtrToArray<MIC_OpticsParts>(UserOutParam, ref parts);
                     pUserOutParam[loop] = parts[0];
+                    Marshal.FreeHGlobal(UserOutParam);
                 }
             }
             return curResult;
