@@ -143,14 +143,14 @@ namespace DalbeRen
                             EditCtrl: sender as TextBox,
                             KeyChar: e.KeyChar.ToString(),
                             MatchingPattern: "^[-+]?[0-9]{0," + string.Format("{0}", this.IntNumDigits)
-                                                + "}\\.?(\\.[0-9]{0," + string.Format("{0}", this.DecNumDigits)
+                                                + "}(\\.[0-9]{0," + string.Format("{0}", this.DecNumDigits)
                                                 + "})?$");
-                        // With no decimal point this overrides the pattern result. Any key,
-                        // backspace included, is rejected once the text would be longer than
-                        // IntNumDigits, and a sign counts as one of those characters.
+                        // With no decimal point, any key the pattern accepts, backspace included,
+                        // is also rejected once the text would be longer than IntNumDigits, and a
+                        // sign counts as one of those characters.
                         if (HasSeparatorDec == false)
                         {
-                            e.Handled = strInput.Length > IntNumDigits;
+                            e.Handled = e.Handled || strInput.Length > IntNumDigits;
                         }
                     }
                     else
@@ -164,12 +164,12 @@ namespace DalbeRen
                         e.Handled = CheckInputValue(sender as TextBox,
                             KeyChar: e.KeyChar.ToString(),
                             MatchingPattern: "^[0-9]{0," + string.Format("{0}", this.IntNumDigits)
-                                                + "}\\.?(\\.[0-9]{0," + string.Format("{0}", this.DecNumDigits)
+                                                + "}(\\.[0-9]{0," + string.Format("{0}", this.DecNumDigits)
                                                 + "})?$");
 
                         if (HasSeparatorDec == false)
                         {
-                            e.Handled = strInput.Length > IntNumDigits;
+                            e.Handled = e.Handled || strInput.Length > IntNumDigits;
                         }
                     }
                     else

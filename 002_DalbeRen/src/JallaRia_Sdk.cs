@@ -1106,8 +1106,8 @@ namespace DalbeRen
             }
 
             string message = "";
-            // The range check covers only the changed axes and only builds a message. The write
-            // below still goes ahead, and the message is shown afterwards.
+            // The range check covers only the changed axes. An axis out of range stops the write
+            // below, and the message is shown afterwards.
             if (Location == UPPER_LEFT)
             {
                 if ((SetMetaDataMask & Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_XRangeLog) != 0)
@@ -1143,7 +1143,11 @@ namespace DalbeRen
                 }
             }
             metaData.uiMetaDataUsageMask = SetMetaDataMask;
-            Net.JALLARIA_LX_RESULT ret = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_MetadataSet(ref metaData);
+            Net.JALLARIA_LX_RESULT ret = Net.JALLARIA_LX_RESULT.LX_ERR_INVALIDARG;
+            if (message == "")
+            {
+                ret = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_MetadataSet(ref metaData);
+            }
             if (ret != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 // A rejected write with no range message is reported as the current position

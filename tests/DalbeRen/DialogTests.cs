@@ -45,9 +45,12 @@ namespace JallaRia.Tests.DalbeRen
             Assert.True(Refuses(JallaRia_EditText.InputType.Dec, "12.34", '5', 3, 2));
             Assert.True(Refuses(JallaRia_EditText.InputType.Dec, "123", '4', 3, 2));
             Assert.False(Refuses(JallaRia_EditText.InputType.Dec, "123", '\b', 3, 2));
+            Assert.True(Refuses(JallaRia_EditText.InputType.Dec, "1", 'a', 3, 2));
+            Assert.True(Refuses(JallaRia_EditText.InputType.Dec, "1.", '.', 3, 2));
 
             Assert.True(Refuses(JallaRia_EditText.InputType.UDec, "", '-'));
             Assert.False(Refuses(JallaRia_EditText.InputType.UDec, "1.", '5'));
+            Assert.True(Refuses(JallaRia_EditText.InputType.UDec, "1", '-', 3, 2));
         }
 
         /// <summary>True for OK and Cancel when each lies inside the shown dialog and is the control at its own centre.</summary>
@@ -81,6 +84,28 @@ namespace JallaRia.Tests.DalbeRen
             {
                 Assert.Equal(DialogResult.Cancel, JallaRia_SelectRadio.Show(null, "Pick", new List<string> { "a", "b", "c" }, ref index));
             }
+
+            // Clearing the list disposes the items it removes.
+            using (SelectRadioPanel panel = new SelectRadioPanel())
+            {
+                panel.InitializeSelectItemCtrls(new List<string> { "a", "b" }, 0);
+                Control first = panel.Controls[0];
+                panel.ClearItemCtrls();
+                Assert.Empty(panel.Controls);
+                Assert.True(first.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void ButtonPaintsItsTextInTheForeColorSetAfterConstruction()
+        {
+            using (JallaRia_Button button = new JallaRia_Button { Size = new Size(120, 40), ColorText = "WWWW" })
+            using (Bitmap bitmap = new Bitmap(120, 40))
+            {
+                button.ForeColor = Color.Red;
+                button.DrawToBitmap(bitmap, new Rectangle(0, 0, 120, 40));
+                Assert.Contains(Enumerable.Range(0, 120 * 40).Select(i => bitmap.GetPixel(i % 120, i / 120)), c => c.R > 200 && c.G < 60 && c.B < 60);
+            }
         }
 
         static Objective Lens(string series, string mag, string name)
@@ -103,7 +128,7 @@ namespace JallaRia.Tests.DalbeRen
             bool onTop = false;
             using (new Modal()
                 .Then<JallaRia_SelectObjective>(f => { onTop = ButtonsOnTop(f); Modal.Click(f, "btnSeries"); })
-                .Then<JallaRia_SelectRadio>(f => { Modal.Find<SelectRadioPanel>(f, "pnlRadio").SelectItem(2); Modal.Click(f, "btnOK"); })
+                .Then<JallaRia_SelectRadio>(f => { Modal.Find<SelectRadioPanel>(f, "pnlRadio").SelectItem(1); Modal.Click(f, "btnOK"); })
                 .Then<JallaRia_SelectObjective>(f => { shown.Add(Shown(f)); Modal.Click(f, "btnMag"); })
                 .Then<JallaRia_SelectRadio>(f => { Modal.Find<SelectRadioPanel>(f, "pnlRadio").SelectItem(1); Modal.Click(f, "btnOK"); })
                 .Then<JallaRia_SelectObjective>(f => { shown.Add(Shown(f)); Modal.Click(f, "btnSeriesClear"); Modal.Click(f, "btnProductCode"); })

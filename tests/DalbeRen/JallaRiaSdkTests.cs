@@ -55,14 +55,16 @@ namespace JallaRia.Tests.DalbeRen
                 Assert.Equal(-100000, meta.iXYStage_XRangeLog[0]);
                 Assert.Equal(-50000, meta.iXYStage_YRangeLog[0]);
 
-                Assert.Equal(JALLARIA_LX_RESULT.LX_OK, Sdk.SetXYLimitsMetaData(5000, 280000, JallaRia_Sdk.LOWER_RIGHT));
+                Assert.Equal(JALLARIA_LX_RESULT.LX_OK, Sdk.SetXYLimitsMetaData(300000, 250000, JallaRia_Sdk.LOWER_RIGHT));
+                Assert.Empty(modal.Seen);
+                Assert.Equal(JALLARIA_LX_RESULT.LX_ERR_INVALIDARG, Sdk.SetXYLimitsMetaData(5000, 280000, JallaRia_Sdk.LOWER_RIGHT));
                 Assert.Contains("X Right limit is out of range.", modal.AllSeen);
                 Assert.Contains("Y Upper limit is out of range.", modal.AllSeen);
 
                 Assert.Equal(JALLARIA_LX_RESULT.LX_OK, Sdk.ClearXYLimitsMetaData(JallaRia_Sdk.UPPER_LEFT));
                 meta = Sdk.GetXYLimitsMetaData();
-                Assert.Equal(new[] { -340000, 5000 }, meta.iXYStage_XRangeLog);
-                Assert.Equal(new[] { -270000, 280000 }, meta.iXYStage_YRangeLog);
+                Assert.Equal(new[] { -340000, 300000 }, meta.iXYStage_XRangeLog);
+                Assert.Equal(new[] { -270000, 250000 }, meta.iXYStage_YRangeLog);
 
                 StandIn.MoveStage(-200000, 0, 0);
                 Assert.NotEqual(JALLARIA_LX_RESULT.LX_OK, Sdk.SetXYLimitsMetaData(-100000, -270000, JallaRia_Sdk.UPPER_LEFT));
@@ -142,6 +144,10 @@ namespace JallaRia.Tests.DalbeRen
             Assert.Equal(new[] { "JA-OBJ-0410", "JA-OBJ-1025", "JA-OBJ-2075", "JA-OBJ-4095", "JA-OBJ-6014", "X-100" }, merged.Select(o => o.Name));
             Assert.Equal("Apo λ", merged[2].Series);
             Assert.Equal("λ S", merged[5].Series);
+
+            // With the device list unreadable, the extra objectives are still given.
+            Sdk.Disconnect();
+            Assert.Equal(new[] { "X-100" }, AppShared.Get_MergeObjectives().Select(o => o.Name));
         }
 
         [Fact]

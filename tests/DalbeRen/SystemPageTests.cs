@@ -20,7 +20,12 @@ namespace JallaRia.Tests.DalbeRen
                 // The designer's slots, from the top: Z drive, XY stage, filter turret, its shutter, ...
                 int[] slots = new[] { "lbl_ZStage", "lbl_XYStage", "lbl_FilterTurret", "lbl_FilterTurretShutter", "lbl_StimBackPort" }
                     .Select(name => Modal.Find<Label>(page, name).Top).ToArray();
+                // A taller page moves the Receive button down with its anchor, and it stays there.
+                Button receive = Modal.Find<Button>(page, "butReceive");
+                int receiveTop = receive.Top;
+                page.Height += 40;
                 page.UpdateGUI_AccessoryMask(AppShared.JallaRiaSdk.AccessoryMask);
+                Assert.Equal(receiveTop + 40, receive.Top);
 
                 Assert.Equal(slots[0], Modal.Find<Label>(page, "lbl_ZStage").Top);
                 Assert.Equal(slots[1], Modal.Find<Label>(page, "lbl_FilterTurret").Top);

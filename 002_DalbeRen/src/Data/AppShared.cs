@@ -343,8 +343,8 @@ namespace DalbeRen.Data
         public static List<Objective> Get_MergeObjectives()
         {
             JallaRia_MicSendSettings    msc    = Settings.MicSettings.MicSendSettings;
-            // ToList throws if Get_MICObjectives returned null.
-            List<Objective>         results = Get_MICObjectives().ToList();
+            // When the device list cannot be read, only the extra objectives are returned.
+            List<Objective>         results = (Get_MICObjectives() ?? new Objective[0]).ToList();
 
             // Extra objectives are appended after the device list; empty entries are skipped.
             foreach (var obj in msc.OptDeviceEx.ObjectiveExList.ToList())

@@ -39,9 +39,12 @@ namespace DalbeRen.SetupItems
         private void RestoreLocation()
         {
             // Puts every label back at its designer position, so that each compaction starts from
-            // the full layout and not from the one before.
+            // the full layout and not from the one before. The Receive button keeps the place its
+            // anchor gives it.
             for (int i = 0; i < m_ptChildlocation.Count; i++) {
-                this.Controls[i].Location = m_ptChildlocation[i];
+                if (this.Controls[i] is Label) {
+                    this.Controls[i].Location = m_ptChildlocation[i];
+                }
             }
         }
 

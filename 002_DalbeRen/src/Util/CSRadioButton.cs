@@ -14,7 +14,7 @@ namespace DalbeRen.Util
         #region Property
 
         Color _FocusedRadioColor = Color.LightBlue;
-        Brush _FocusedRadioBrush = Brushes.LightBlue;
+        Brush _FocusedRadioBrush = new SolidBrush(Color.LightBlue);
         Color _TextBoxColor = Color.LightGray;
         private bool _IsMouseEnter;
 
@@ -26,7 +26,8 @@ namespace DalbeRen.Util
             set
             {
                 _FocusedRadioColor = value;
-                // Each new color builds a new brush. The previous one is not disposed here.
+                // Each new color builds a new brush, and the previous one is disposed.
+                _FocusedRadioBrush.Dispose();
                 _FocusedRadioBrush = new SolidBrush(value);
                 this.Refresh();
             }
@@ -68,6 +69,7 @@ namespace DalbeRen.Util
             set
             {
                 _CheckBackColor = value;
+                _CheckBackBrush.Dispose();
                 _CheckBackBrush = new SolidBrush(value);
                 this.Refresh();
             }
@@ -84,6 +86,7 @@ namespace DalbeRen.Util
             set
             {
                 _CheckBodyColor = value;
+                _CheckBodyBrush.Dispose();
                 _CheckBodyBrush = new SolidBrush(value);
                 this.Refresh();
             }
@@ -220,6 +223,7 @@ namespace DalbeRen.Util
                 }
             }
             g.DrawString(Text, this.Font, txtBrush, txtpt);
+            txtBrush.Dispose();
         }
 
         private void FillRoundRectangle(Graphics grp, Brush brs, int iRound, Rectangle rc)
@@ -242,6 +246,7 @@ namespace DalbeRen.Util
             gp.CloseFigure();
 
             grp.FillPath(brs, gp);
+            gp.Dispose();
         }
 
         #region Event

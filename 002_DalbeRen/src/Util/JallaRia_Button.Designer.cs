@@ -17,6 +17,11 @@ namespace DalbeRen.Util
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                this.DrawBrush.Dispose();
+                this.StrFormat.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -39,6 +44,7 @@ namespace DalbeRen.Util
             this.TabStop = false;
             this.UseVisualStyleBackColor = false;
             this.EnabledChanged += new System.EventHandler(this.JallaRia_Button_EnabledChanged);
+            this.ForeColorChanged += new System.EventHandler(this.JallaRia_Button_EnabledChanged);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.JallaRia_Button_Paint);
             this.ResumeLayout(false);
 

@@ -11,7 +11,8 @@ namespace DalbeRen.Util
         #region メンバ変数
 
         /// <summary>
-        /// Recreated whenever Enabled changes, and the previous brush is disposed at that point.
+        /// Recreated whenever Enabled or ForeColor changes, and the previous brush is disposed at
+        /// that point.
         /// </summary>
         private Brush DrawBrush;
 
@@ -78,8 +79,6 @@ namespace DalbeRen.Util
             }
             if (Enabled)
             {
-                // The brush takes the ForeColor at this moment, so a later ForeColor change shows
-                // only after Enabled changes again.
                 this.DrawBrush = new SolidBrush(this.ForeColor);
             }
             else

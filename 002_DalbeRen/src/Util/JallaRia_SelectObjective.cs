@@ -150,6 +150,11 @@ namespace DalbeRen.Util
 
             foreach (var item in ObjCategoryList)
             {
+                // Blank series, such as the placeholder's, are skipped so they never appear as a
+                // choice.
+                if (item.Series.Trim().Length == 0) {
+                    continue;
+                }
                 SelectItems.Add(item.Series);
             }
 

@@ -531,6 +531,7 @@ namespace DalbeRen.Util
             GraphicsPath path = GetRoundRect(BarRect, radius);
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.FillPath(AutoScrollBarBrush, path);
+            path.Dispose();
         }
 
         /// <summary>

@@ -30,10 +30,10 @@ namespace DalbeRen.Util
 
         public void ClearItemCtrls()
         {
-            // Removes every child control, not only items added by InitializeSelectItemCtrls.
+            // Disposes every child control, not only items added by InitializeSelectItemCtrls.
             while (Controls.Count > 0)
             {
-                Controls.RemoveAt(0);
+                Controls[0].Dispose();
             }
             LinePanelList.Clear();
             RadioList.Clear();
