@@ -2,7 +2,7 @@
 # tests; `make run` builds the same and starts the program. Both need mono, gcc and the .NET SDK;
 # without a display they run under Xvfb.
 CONFIG  = Debug
-PROGRAM = 002_DalbeRen/bin/$(CONFIG)/net48
+PROGRAM = DalbeRen/bin/$(CONFIG)/net48
 TESTS   = tests/bin/$(CONFIG)/net48
 XUNIT   = $(or $(NUGET_PACKAGES),$(HOME)/.nuget/packages)/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
 GUI     = $(if $(DISPLAY),,xvfb-run -a)

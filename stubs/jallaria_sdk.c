@@ -5,7 +5,7 @@
  * one simulated microscope held in memory, so the library and DalbeRen run without hardware.
  * Setting: JALLARIA_STUB_ACCESSORY_MASK (decimal or 0x hex), read at each open; by default every
  * accessory of JALLARIA_ACCESSORY_MASK is mounted.
- * Layouts follow the C# declarations in 001_CalbeToNet/src (CharSet.Unicode text is UTF-16;
+ * Layouts follow the C# declarations in CalbeTo.Net/src (CharSet.Unicode text is UTF-16;
  * command data text and text written to the dedicated-command output are UTF-8).
  */
 #include <math.h>
