@@ -164,10 +164,8 @@ namespace CalbeTo.Net{
         {
             // The output struct is initialised through New before the native call so it is valid
             // even if the call writes nothing.
-            MIC_Data mic_Data1 = MIC_Data.New();
-            JALLARIA_LX_RESULT lxResult = Native_JallaRiaSdk.MIC_DataSet(ref sDataIn, ref mic_Data1, bCallbackRequired);
-            sDataOut = mic_Data1;
-            return lxResult;
+            sDataOut = MIC_Data.New();
+            return Native_JallaRiaSdk.MIC_DataSet(ref sDataIn, ref sDataOut, bCallbackRequired);
         }
         //-------------------------------------------------------
         // MIC_DataGet          
@@ -186,12 +184,11 @@ namespace CalbeTo.Net{
         {
             // Always returns LX_OK; a second call while a task exists is ignored rather than
             // reported.
-            int nLXResult = (int)JALLARIA_LX_RESULT.LX_OK;
             if (m_MetaDataCallBackTask == null)
             {
                 m_MetaDataCallBackTask = new Native_MetaDataCallBackTask(CallbackFunc);
             }
-            return (JALLARIA_LX_RESULT)nLXResult;
+            return JALLARIA_LX_RESULT.LX_OK;
 
         }
         //-------------------------------------------------------
@@ -202,12 +199,11 @@ namespace CalbeTo.Net{
         {
             // Always returns LX_OK; a second call while a task exists is ignored rather than
             // reported.
-            int nLXResult = (int)JALLARIA_LX_RESULT.LX_OK;
             if (m_GeneralCallbackTask == null)
             {
                 m_GeneralCallbackTask = new Native_GeneralCallbackTask(fMIC_GeneralCallback);
             }
-            return (JALLARIA_LX_RESULT)nLXResult;
+            return JALLARIA_LX_RESULT.LX_OK;
         }
         //-------------------------------------------------------
         // MIC_DedicatedCallbackSet          
@@ -217,12 +213,11 @@ namespace CalbeTo.Net{
         {
             // Always returns LX_OK; a second call while a task exists is ignored rather than
             // reported.
-            int nLXResult = (int)JALLARIA_LX_RESULT.LX_OK;
             if (m_Native_DedicatedCallbackTask == null)
             {
                 m_Native_DedicatedCallbackTask = new Native_DedicatedCallbackTask(fMIC_DedicatedCallback);
             }
-            return (JALLARIA_LX_RESULT)nLXResult;
+            return JALLARIA_LX_RESULT.LX_OK;
 
         }
 
@@ -310,7 +305,6 @@ namespace CalbeTo.Net{
             }
 
             pUserOutParam = new MIC_Objective[uiTotalDataCount];
-            int nPartOutSize = Marshal.SizeOf(typeof(MIC_Objective));
 
             // nOutSize -1 selects the native-allocated output path; that pointer is not freed
             // here.
@@ -538,8 +532,6 @@ namespace CalbeTo.Net{
             JALLARIA_LX_RESULT lxResult = JALLARIA_LX_RESULT.LX_OK;
             Native_JallaRiaSdk.Native_MIC_Command NativeCmd = Native_JallaRiaSdk.Native_MIC_Command.New();
             NativeCmd.CommandString = sCommand.CommandString;
-
-            IntPtr pCommandDataPointer = IntPtr.Zero;
 
             MIC_Command.DataType eCommandDataType = sCommand.CommandDataType;
             // Command data of any other type is sent without a data block.
