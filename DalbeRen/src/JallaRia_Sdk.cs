@@ -479,10 +479,10 @@ namespace DalbeRen
             bool result = true;
             // Switches are numbered from 1 to 3, so slot i holds function ID i+1. The loop keeps
             // going after a failure and ANDs the results.
-            uiOutParam = new uint[3];
+            uiOutParam = new uint[Setting_Controller.FUNCTION_COUNT];
 
             uint outValue = 0;
-            for(uint i = 0; i < 3; ++i)
+            for(uint i = 0; i < Setting_Controller.FUNCTION_COUNT; ++i)
             {
                 result &= GetProgrammableSwitch(i + 1, ref outValue);
                 uiOutParam[i] = outValue;
@@ -559,9 +559,9 @@ namespace DalbeRen
             bool result = true;
             // Exactly three job IDs are required. Any other length writes nothing and returns
             // false.
-            if (uiJobIdList.Length == 3)
+            if (uiJobIdList.Length == Setting_Controller.FUNCTION_COUNT)
             {
-                for (uint i = 0; i < 3; ++i)
+                for (uint i = 0; i < Setting_Controller.FUNCTION_COUNT; ++i)
                 {
                     // Array slot i goes to function ID i+1, the same mapping GetProgrammableSwitch
                     // uses.
@@ -710,7 +710,7 @@ namespace DalbeRen
         public bool GetModeArray(ref ModeParts[] ModeInfos)
         {
             bool result = true;
-            for(int i = 1; i <= 8; ++i)
+            for(int i = 1; i <= Setting_Mode.MAX_MODE_COUNT; ++i)
             {
                 ModeInfos[i - 1] = new ModeParts();
                 result &= GetMode(i, ref ModeInfos[i - 1]);
@@ -874,7 +874,7 @@ namespace DalbeRen
         public bool SetModeArray(ModeParts[] ModeInfos)
         {
             bool result = true;
-            for (int i = 1; i <= 8; ++i)
+            for (int i = 1; i <= Setting_Mode.MAX_MODE_COUNT; ++i)
             {
                 result &= SetMode(i, ModeInfos[i - 1]);
             }
@@ -1066,7 +1066,7 @@ namespace DalbeRen
         /// The marker for "item not part of the preset". It is used both when reading and when
         /// writing, so a real value of -1 cannot be stored.
         /// </summary>
-        public int NoSelectValue = -1;
+        public int NoSelectValue = ModeParts.NoSelectValue;
 
         public Net.MIC_MetaData GetXYLimitsMetaData()
         {

@@ -78,10 +78,9 @@ namespace DalbeRen.Data
             JallaRia_MicDirectSettings mdc  = Instance._Settings.MicSettings.MicDirectSettings;
             JALLARIA_LX_RESULT Result       = 0;
 
-            // Results are OR-combined, so any nonzero code makes the total differ from SUCCESS;
-            // index 0 is upper-left and 1 is lower-right.
-            Result |= JallaRiaSdk.SetXYLimitsMetaData(mdc.UpperLeft_X, mdc.UpperLeft_Y, 0);
-            Result |= JallaRiaSdk.SetXYLimitsMetaData(mdc.LowerRight_X, mdc.LowerRight_Y, 1);
+            // Results are OR-combined, so any nonzero code makes the total differ from LX_OK.
+            Result |= JallaRiaSdk.SetXYLimitsMetaData(mdc.UpperLeft_X, mdc.UpperLeft_Y, JallaRia_Sdk.UPPER_LEFT);
+            Result |= JallaRiaSdk.SetXYLimitsMetaData(mdc.LowerRight_X, mdc.LowerRight_Y, JallaRia_Sdk.LOWER_RIGHT);
 
             bool set = JallaRiaSdk.SetZLimitMetadata(mdc.Upper_Z);
 
@@ -89,7 +88,7 @@ namespace DalbeRen.Data
             {
                 // A failed Z limit is forced to a non-success code so the single limit message
                 // below also covers it.
-                Result = (JALLARIA_LX_RESULT)(-9);
+                Result = JALLARIA_LX_RESULT.LX_ERR_FAIL;
             }
 
             JallaRia_Log.Info("Set Upper_Z limit. Z :" + mdc.Upper_Z + " IsSet :" + set);
@@ -180,14 +179,14 @@ namespace DalbeRen.Data
 
 
             // Objective
-            for (int i = 0; i < 2; ++i)
+            for (int i = 0; i < Setting_OptDevice.MAX_OBJECTIVE_COUNT; ++i)
             {
                 msc.OptDevice.ObjectiveList[i].Set_MicObjective(MicMetaData.sNosepieceObjective[i]);
             }
 
             // Turret 1 Filter
             // Back Port
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < Setting_OptDevice.MAX_OPTICSPARTS_COUNT; i++)
             {
                 // Filter
                 msc.OptDevice.FilterList[i].Set_MicOptParts(MicMetaData.sTurret1Filter[i]);
@@ -237,19 +236,18 @@ namespace DalbeRen.Data
 
             if (bIsXYStageMounted)
             {
-                // Range index 0 gives the upper-left corner and index 1 the lower-right corner.
-                mdc.UpperLeft_X = MicMetaData.iXYStage_XRangeLog[0];
-                mdc.UpperLeft_Y = MicMetaData.iXYStage_YRangeLog[0];
+                mdc.UpperLeft_X = MicMetaData.iXYStage_XRangeLog[JallaRia_Sdk.UPPER_LEFT];
+                mdc.UpperLeft_Y = MicMetaData.iXYStage_YRangeLog[JallaRia_Sdk.UPPER_LEFT];
 
-                mdc.LowerRight_X = MicMetaData.iXYStage_XRangeLog[1];
-                mdc.LowerRight_Y = MicMetaData.iXYStage_YRangeLog[1];
+                mdc.LowerRight_X = MicMetaData.iXYStage_XRangeLog[JallaRia_Sdk.LOWER_RIGHT];
+                mdc.LowerRight_Y = MicMetaData.iXYStage_YRangeLog[JallaRia_Sdk.LOWER_RIGHT];
             }
 
 
             // Zdriveの上限値を取得
             if (bIsZDriveMounted)
             {
-                mdc.Upper_Z = MicMetaData.iZDrive_RangeLog[1];
+                mdc.Upper_Z = MicMetaData.iZDrive_RangeLog[JallaRia_Sdk.UPPER_Z];
             }
 
             // Controller
@@ -301,7 +299,7 @@ namespace DalbeRen.Data
             msc.Indicator.buzzer = uiVal[0];
 
             // Mode
-            ModeParts[] mp = new ModeParts[8];
+            ModeParts[] mp = new ModeParts[Setting_Mode.MAX_MODE_COUNT];
 
             b &= JallaRiaSdk.GetModeArray(ref mp);
             mdc.Mode.ModeList = mp;
@@ -312,11 +310,10 @@ namespace DalbeRen.Data
         }
         private static bool GetMicMetadata()
         {
-            Boolean bRet = true;
             // All mask bits are set so every metadata group is requested; the method always
             // returns true.
-            MicMetaData = JallaRiaSdk.MICMetadataGet(unchecked((JALLARIA_MICMETADATA_MASK)0xFFFFFFFFFFFFFFFF));
-            return bRet;
+            MicMetaData = JallaRiaSdk.MICMetadataGet(JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_FULL);
+            return true;
         }
 
         /// <summary>
