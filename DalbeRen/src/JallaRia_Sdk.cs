@@ -31,7 +31,7 @@ namespace DalbeRen
 
         /// <summary>
         /// Addresses sent to the driver in mode preset arrays as address/value or address/enable
-        /// pairs. GetMode and CreatPresetValArray depend on these exact numbers.
+        /// pairs. GetMode and CreatePresetValArray depend on these exact numbers.
         /// </summary>
         public enum ModeCode
         {
@@ -491,11 +491,11 @@ namespace DalbeRen
             return result;
         }
 
-        public bool GetProgrammableSwitch(uint FunctinoID, ref uint uiOutParam)
+        public bool GetProgrammableSwitch(uint FunctionID, ref uint uiOutParam)
         {
             bool result = true;
             Net.MIC_Command cmd = Net.MIC_Command.New();
-            uint[] param = { FunctinoID };
+            uint[] param = { FunctionID };
             // The caller's current value is sent in the output buffer; after a failed call,
             // whatever the driver left in it is still copied back.
             uint[] output = { uiOutParam };
@@ -506,7 +506,7 @@ namespace DalbeRen
 
             if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
-                JallaRia_Log.Error(string.Format("MIC_DedicatedCommand failed. Command:{0}, FunctionID:{1}, Result:{2}", cmd.CommandString, FunctinoID, eProc.ToString()));
+                JallaRia_Log.Error(string.Format("MIC_DedicatedCommand failed. Command:{0}, FunctionID:{1}, Result:{2}", cmd.CommandString, FunctionID, eProc.ToString()));
                 result = false;
             }
 
@@ -576,11 +576,11 @@ namespace DalbeRen
             return result;
         }
 
-        public bool SetProgrammableSwitch(uint FunctinoID, uint JobID)
+        public bool SetProgrammableSwitch(uint FunctionID, uint JobID)
         {
             bool result = true;
             Net.MIC_Command cmd = Net.MIC_Command.New();
-            uint[] param = { FunctinoID, JobID };
+            uint[] param = { FunctionID, JobID };
 
             cmd.CommandString = Net.JALLARIA_DEDICATED_CMD.SET_PROGRAMMABLE_SWITCH;
             cmd.CommandDataSet(param);
@@ -642,13 +642,13 @@ namespace DalbeRen
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + CommandString + ",Result:" + eProc.ToString());
             }
         }
-        public bool GetdCommand_IntValue(string CommandString, string iVal, ref string sOut)
+        public bool GetdCommand_StrValue(string CommandString, string strParam, ref string strOut)
         {
             bool bStatus = true;
             Net.MIC_Command cmd = Net.MIC_Command.New();
             cmd.CommandString = CommandString;
-            cmd.CommandDataSet(iVal);
-            Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref sOut);
+            cmd.CommandDataSet(strParam);
+            Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref strOut);
             if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
                 JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + cmd.CommandString + ",Result:" + eProc.ToString());
@@ -670,14 +670,14 @@ namespace DalbeRen
             }
             return bStatus;
         }
-        public bool GetdCommand_IntArray(string CommandString, int[] iVal, ref int[] sOut)
+        public bool GetdCommand_IntArray(string CommandString, int[] iVal, ref int[] iOut)
         {
             {
                 bool bStatus = true;
                 Net.MIC_Command cmd = Net.MIC_Command.New();
                 cmd.CommandString = CommandString;
                 cmd.CommandDataSet(iVal);
-                Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref sOut);
+                Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref iOut);
                 if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
                 {
                     JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + cmd.CommandString + ",Result:" + eProc.ToString());
@@ -728,14 +728,14 @@ namespace DalbeRen
             bool bStatus = true;
 
             //モードネームを取得する
-            string strReplay = string.Empty;
-            bStatus &= GetdCommand_IntValue(Net.JALLARIA_DEDICATED_CMD.GET_MODE_PRESET_NAME, ModeNumber.ToString(), ref strReplay);
+            string strReply = string.Empty;
+            bStatus &= GetdCommand_StrValue(Net.JALLARIA_DEDICATED_CMD.GET_MODE_PRESET_NAME, ModeNumber.ToString(), ref strReply);
             if (!bStatus)
             {
                 JallaRia_Log.Error(string.Format("ModePreset[{0}] {1} failed.", ModeNumber, "GET_MODE_PRESET_NAME"));
             }
-            // On failure strReplay is still assigned, possibly an empty name.
-            ModeInfo.Name = strReplay;
+            // On failure strReply is still assigned, possibly an empty name.
+            ModeInfo.Name = strReply;
 
             //各モードパターンの有効・無効を取得する
             int[] iIndex = {
@@ -759,28 +759,28 @@ namespace DalbeRen
                             };
             // The request is laid out as mode number, then address/0 pairs (17 ints), copied into
             // a 50-int buffer. The reply echoes the same layout with the 0 slots filled in.
-            int[] iReplay = new int[50];
+            int[] iRequest = new int[50];
             Dictionary<int, int> enableList = new Dictionary<int, int>();
-            int[] iAddress = new int[iReplay.Length];
+            int[] iReply = new int[iRequest.Length];
             for (int i = 0; i < iIndex.Length; i++)
             {
-                iReplay[i] = iIndex[i];
+                iRequest[i] = iIndex[i];
             }
-            bool bResult = GetdCommand_IntArray(Net.JALLARIA_DEDICATED_CMD.GET_MODE_PRESET_ENABLE, iReplay, ref iAddress);
+            bool bResult = GetdCommand_IntArray(Net.JALLARIA_DEDICATED_CMD.GET_MODE_PRESET_ENABLE, iRequest, ref iReply);
             bStatus &= bResult;
             if (bResult)
             {
                 for (int i = 1; i < iIndex.Length; i += 2)
                 {
-                    int Address = iAddress[i];
+                    int Address = iReply[i];
                     // Parsing stops at the first pair whose address does not match the request or
                     // is 0. For example, a reply of {1,140,1,141,0,0,...} reads through the
                     // shutter pair and then stops.
-                    if (iReplay[i] != Address || Address == 0)
+                    if (iRequest[i] != Address || Address == 0)
                     {
                         break;
                     }
-                    int Enable = iAddress[i + 1];
+                    int Enable = iReply[i + 1];
                     // If an address appears twice, the first flag is kept and the later one is
                     // only logged.
                     if (!enableList.ContainsKey(Address))
@@ -796,23 +796,23 @@ namespace DalbeRen
             else
             {
                 JallaRia_Log.Error(String.Format("ModePreset[{0}] {1} failed.", ModeNumber, "GET_MODE_PRESET_ENABLE"));
-                JallaRia_Log.Error(" => input " + string.Join<int>(", ", iReplay));
+                JallaRia_Log.Error(" => input " + string.Join<int>(", ", iRequest));
             }
             int[] iIndex2 = iIndex;
 
             // Same request layout as the enable query, sent again with its own buffers.
-            int[] iReplay2 = new int[50];
-            int[] iAddress2 = new int[iReplay2.Length];
+            int[] iRequest2 = new int[50];
+            int[] iReply2 = new int[iRequest2.Length];
 
             for (int i = 0; i < iIndex.Length; i++)
             {
-                iReplay2[i] = iIndex[i];
+                iRequest2[i] = iIndex[i];
             }
-            bResult = GetdCommand_IntArray(Net.JALLARIA_DEDICATED_CMD.GET_MODE_PRESET_ADDRESS, iReplay2, ref iAddress2);
+            bResult = GetdCommand_IntArray(Net.JALLARIA_DEDICATED_CMD.GET_MODE_PRESET_ADDRESS, iRequest2, ref iReply2);
             if (!bResult)
             {
                 JallaRia_Log.Error(string.Format("ModePreset[{0}] {1} failed.", ModeNumber, "GET_MODE_PRESET_ADDRESS"));
-                JallaRia_Log.Error(" => input " + string.Join<int>(", ", iReplay2));
+                JallaRia_Log.Error(" => input " + string.Join<int>(", ", iRequest2));
             }
             // Unlike the name and enable steps, a failed address read leaves the ModeParts fields
             // at their defaults.
@@ -821,12 +821,12 @@ namespace DalbeRen
             {
                 for (int i = 1; i < iIndex2.Length; i += 2)
                 {
-                    int Address = iAddress2[i];
-                    if (iReplay2[i] != Address || Address == 0)
+                    int Address = iReply2[i];
+                    if (iRequest2[i] != Address || Address == 0)
                     {
                         break;
                     }
-                    int Value = iAddress2[i + 1];
+                    int Value = iReply2[i + 1];
                     int Enable = 0;
                     if (enableList.ContainsKey(Address))
                     {
@@ -892,9 +892,9 @@ namespace DalbeRen
             //モード名を設定する
             string setVal = string.Format("{0},{1}", ModeNumber, ModeInfo.Name);
             bStatus &= SetdCommand_StrValue(Net.JALLARIA_DEDICATED_CMD.SET_MODE_PRESET_NAME, setVal);
-            int[] presetVals = CreatPresetValArray(ModeNumber, ModeInfo);
+            int[] presetVals = CreatePresetValArray(ModeNumber, ModeInfo);
             bStatus &= SetdCommand_IntArray(Net.JALLARIA_DEDICATED_CMD.SET_MODE_PRESET_ADDRESS, presetVals);
-            int[] presetEnable = CreatPresetEnableArray(ModeNumber, ModeInfo);
+            int[] presetEnable = CreatePresetEnableArray(ModeNumber, ModeInfo);
             bStatus &= SetdCommand_IntArray(Net.JALLARIA_DEDICATED_CMD.SET_MODE_PRESET_ENABLE, presetEnable);
             //ポイント DLL内部でモード切り替えも行うように設定する
             bStatus &= SetdCommand_StrValue(Net.JALLARIA_DEDICATED_CMD.SET_USER_COMMAND, string.Format("422{0},1", ModeNumber));
@@ -907,7 +907,7 @@ namespace DalbeRen
         /// {2,140,3,188,1,0,...}. With all 8 items set, 1 + 16 + 1 = 18 slots are used, which is
         /// exactly the array size.
         /// </summary>
-        private int[] CreatPresetValArray(int ModeNumber, ModeParts ModeInfo)
+        private int[] CreatePresetValArray(int ModeNumber, ModeParts ModeInfo)
         {
             int[] retArray = new int[18]; //ModeNumber：1 + (Address + Value) * 8 + 終端：1 = 18
 
@@ -981,7 +981,7 @@ namespace DalbeRen
         /// items are switched off explicitly. The X, Y and Z stages are always sent as disabled.
         /// The array uses 1 + 11*2 + 1 = 24 of its 50 slots.
         /// </summary>
-        private int[] CreatPresetEnableArray(int ModeNumber, ModeParts ModeInfo)
+        private int[] CreatePresetEnableArray(int ModeNumber, ModeParts ModeInfo)
         {
             int[] retArray = new int[50];
 

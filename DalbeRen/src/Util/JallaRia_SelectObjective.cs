@@ -51,7 +51,7 @@ namespace DalbeRen.Util
 
 
         /// <summary>ロード　処理</summary>
-        private void JallaRia_SelectRadioEx_Load(object sender, EventArgs e)
+        private void JallaRia_SelectObjective_Load(object sender, EventArgs e)
         {
             OkButtonEnabled = pnlRadio.IsSelected();
             CreateClearButtonLinkList();
@@ -240,7 +240,7 @@ namespace DalbeRen.Util
             for (int i = 1; i < SelectItems.Count; i++)
             {
                 Select = CheckSearchObjective(SelectItems[i]);
-                pnlRadio.SetRadioVisble(i, Select);
+                pnlRadio.SetRadioVisible(i, Select);
             }
 
             pnlRadio.Visible = true;
@@ -594,7 +594,7 @@ namespace DalbeRen.Util
             this.MinimumSize = new Size(650, 550);
             this.Name = "JallaRia_SelectObjective";
             this.Text = "JallaRia_SelectObjective";
-            this.Load += new EventHandler(this.JallaRia_SelectRadioEx_Load);
+            this.Load += new EventHandler(this.JallaRia_SelectObjective_Load);
             this.Shown += new EventHandler(this.JallaRia_SelectObjective_Shown);
             this.Controls.SetChildIndex(this.pnlRadio, 0);
             this.Controls.SetChildIndex(this.pnlSearch, 0);

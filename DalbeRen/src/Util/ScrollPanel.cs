@@ -223,10 +223,10 @@ namespace DalbeRen.Util
                     }
                     else
                     {
-                        int changeDriection = GetLargeChangeDirection(MousePos, ScrollBarRect);
+                        int changeDirection = GetLargeChangeDirection(MousePos, ScrollBarRect);
                         // A page step scrolls by the full panel height toward the side of the bar
                         // that was clicked.
-                        ScrollPosition(Height * changeDriection);
+                        ScrollPosition(Height * changeDirection);
                         MouseDownTimer.Tick += MouseDownTimer_Large_Tick;
                     }
 
@@ -376,8 +376,8 @@ namespace DalbeRen.Util
             // バー領域内で、バー外
             if (ScrollBarAreaRect.Contains(MousePos) && !ScrollBarRect.Contains(MousePos))
             {
-                int changeDriection = GetLargeChangeDirection(MousePos, ScrollBarRect);
-                ScrollPosition(Height * changeDriection);
+                int changeDirection = GetLargeChangeDirection(MousePos, ScrollBarRect);
+                ScrollPosition(Height * changeDirection);
             }
         }
 
@@ -389,12 +389,12 @@ namespace DalbeRen.Util
         /// <returns></returns>
         private int GetLargeChangeDirection(Point MousePos, RectangleF ScrollBarRect)
         {
-            int changeDriection = 1;
+            int changeDirection = 1;
             if (MousePos.Y < ScrollBarRect.Y)
             {
-                changeDriection = -1;
+                changeDirection = -1;
             }
-            return changeDriection;
+            return changeDirection;
         }
 
         /// <summary>

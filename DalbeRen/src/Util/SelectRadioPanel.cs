@@ -125,7 +125,7 @@ namespace DalbeRen.Util
             }
         }
 
-        public void SetRadioVisble(int RadioIndex, bool Visible)
+        public void SetRadioVisible(int RadioIndex, bool Visible)
         {
             if (0 <= RadioIndex && RadioIndex < RadioList.Count)
             {
