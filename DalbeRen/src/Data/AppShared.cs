@@ -56,8 +56,8 @@ namespace DalbeRen.Data
             RW_XmlFile<JallaRia_Settings>.Import(JallaRia_Settings.FilePath, ref Instance._Settings);
 
             // Initial and Send copies are deep clones, so editing Settings never changes them.
-            Instance._InitialSettings = Instance._Settings.DeepCloneByXml();
-            Instance._SendSettings = Instance._Settings.DeepCloneByXml();
+            Instance._InitialSettings = Instance._Settings.DeepCloneByBinary();
+            Instance._SendSettings = Instance._Settings.DeepCloneByBinary();
         }
 
         public static void SaveSettings()
@@ -133,8 +133,8 @@ namespace DalbeRen.Data
 
             if (b)
             {
-                InitialSettings = Settings.DeepCloneByXml();
-                SendSettings    = Settings.DeepCloneByXml();
+                InitialSettings = Settings.DeepCloneByBinary();
+                SendSettings    = Settings.DeepCloneByBinary();
             }
             else
             {

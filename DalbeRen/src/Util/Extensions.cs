@@ -75,13 +75,12 @@ namespace DalbeRen.Util
         /// <typeparam name="T"></typeparam>
         /// <param name="src"></param>
         /// <returns></returns>
-        public static T DeepCloneByXml<T>(this T src)
+        public static T DeepCloneByBinary<T>(this T src)
         {
             using (var ms = new MemoryStream())
             {
                 var formatter = new BinaryFormatter();
-                // Despite the method name this uses BinaryFormatter, so it needs Serializable
-                // types and copies private fields as well.
+                // BinaryFormatter needs Serializable types and copies private fields as well.
                 formatter.Serialize(ms, src);
                 ms.Seek(0, SeekOrigin.Begin);
                 return (T)formatter.Deserialize(ms);
