@@ -1,9 +1,4 @@
 using System;
-using System.Windows.Forms;
-using System.Xml.Serialization;
-using System.IO.Compression;
-using CalbeTo.Net;
-using System.Security.Cryptography;
 
 namespace DalbeRen.Data
 {

@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Reflection;
-using System.Security.Permissions;
 using System.Windows.Forms;
-using static DalbeRen.Util.CSRadioButton;
 
 namespace DalbeRen.Util
 {
