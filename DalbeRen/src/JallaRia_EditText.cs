@@ -26,8 +26,7 @@ namespace DalbeRen
             }
         }
         /// <summary>
-        /// Used only for Str input; when null or empty, any text is accepted apart from a typed
-        /// space.
+        /// Used only for Str input; when null or empty, any text is accepted.
         /// </summary>
         private string StrLimit = "^[0-9]*$";
         /// <summary>
@@ -55,7 +54,7 @@ namespace DalbeRen
             this.StrLimit = strLimit;
             this.IntNumDigits = intNumDigits;
             this.DecNumDigits = decNumDigits;
-            (this.tbEditText as TextBox).ContextMenu = new ContextMenu();
+            this.tbEditText.ContextMenu = new ContextMenu();
         }
 
         #endregion
@@ -67,7 +66,7 @@ namespace DalbeRen
             // Places the caret after the initial text so that typing appends to it rather than
             // replacing it.
             this.tbEditText.Select(this.tbEditText.Text.Length, 0);
-            this.tbEditText.MaxLength = (int)this.MaxInputLength;
+            this.tbEditText.MaxLength = this.MaxInputLength;
         }
 
         public static DialogResult Show(Form parent, string caption, ref string EditText, InputType type, int length)
@@ -189,7 +188,6 @@ namespace DalbeRen
             string strInput = EditCtrl.Text;
             int selectStart = EditCtrl.SelectionStart;
             int selectLength = EditCtrl.SelectionLength;
-            string strSelected = EditCtrl.SelectedText;    // 選択されている文字列
 
             // BS（後退）キーが押されたら\b
             if (KeyChar == "\b")
@@ -210,7 +208,6 @@ namespace DalbeRen
                     {
                         selectStart = 0;
                     }
-                    string strDel = strInput.Substring(selectStart, selectLength);
                 }
             }
             // 選択された文字を入力済み文字列から取り除く
@@ -237,7 +234,6 @@ namespace DalbeRen
                     string strInput = EditCtrl.Text;
                     int selectStart = EditCtrl.SelectionStart;
                     int selectLength = EditCtrl.SelectionLength;
-                    string strSelected = EditCtrl.SelectedText;    // 選択されている文字列
                     // Replaces the selected text with the typed character, then checks the result
                     // as a whole.
                     string MergeText = strInput.Remove(selectStart, selectLength).Insert(selectStart, KeyChar);

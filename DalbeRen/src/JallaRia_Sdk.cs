@@ -173,42 +173,40 @@ namespace DalbeRen
         /// <returns></returns>
         public bool Connect(bool IsSimulator = false)
         {
+            Net.JALLARIA_LX_RESULT ret;
+
+            // Already connected means no re-open and no re-read of the mask or control types.
+            if (_JallaRiaMicDrv.IsConnected)
             {
-                Net.JALLARIA_LX_RESULT ret;
-
-                // Already connected means no re-open and no re-read of the mask or control types.
-                if (_JallaRiaMicDrv.IsConnected)
-                {
-                    return true;
-                }
-
-                // Cleared before opening so a failed open leaves no mask from an earlier session;
-                // every *_IsMounted property reads this value.
-                _AccessoryMask = 0;
-
-                string pErrMsg = "";
-                uint DeviceCount = GetDeviceCount();
-
-                if (IsSimulator)
-                {
-                    ret = (_JallaRiaMicDrv.MIC_SimulatorOpen(0, ref _AccessoryMask, ErrMsgMaxSize, out pErrMsg));
-                }
-                else
-                {
-                    // The last listed device is opened, so with several devices attached the
-                    // highest index wins; the log line below prints the count rather than the
-                    // index that was opened.
-                    ret = (_JallaRiaMicDrv.MIC_Open((int)(DeviceCount - 1), ref _AccessoryMask, ErrMsgMaxSize, out pErrMsg));
-                }
-
-                JallaRia_Log.Info(string.Format("MIC_Open. ( Simulator: {0}, Device index: {1} ) => Mask: 0x{2}, Result: {3}, Message: \"{4}\"", IsSimulator, DeviceCount, _AccessoryMask.ToString("X"), ret.ToString(), pErrMsg));
-
-                // Runs even when the open failed, so the three control-type properties are
-                // refreshed (possibly with zeros) on every connect attempt.
-                GetAccessoryCtlType();
-
-                return (ret == Net.JALLARIA_LX_RESULT.LX_OK);
+                return true;
             }
+
+            // Cleared before opening so a failed open leaves no mask from an earlier session;
+            // every *_IsMounted property reads this value.
+            _AccessoryMask = 0;
+
+            string pErrMsg = "";
+            uint DeviceCount = GetDeviceCount();
+
+            if (IsSimulator)
+            {
+                ret = (_JallaRiaMicDrv.MIC_SimulatorOpen(0, ref _AccessoryMask, ErrMsgMaxSize, out pErrMsg));
+            }
+            else
+            {
+                // The last listed device is opened, so with several devices attached the
+                // highest index wins; the log line below prints the count rather than the
+                // index that was opened.
+                ret = (_JallaRiaMicDrv.MIC_Open((int)(DeviceCount - 1), ref _AccessoryMask, ErrMsgMaxSize, out pErrMsg));
+            }
+
+            JallaRia_Log.Info(string.Format("MIC_Open. ( Simulator: {0}, Device index: {1} ) => Mask: 0x{2}, Result: {3}, Message: \"{4}\"", IsSimulator, DeviceCount, _AccessoryMask.ToString("X"), ret.ToString(), pErrMsg));
+
+            // Runs even when the open failed, so the three control-type properties are
+            // refreshed (possibly with zeros) on every connect attempt.
+            GetAccessoryCtlType();
+
+            return (ret == Net.JALLARIA_LX_RESULT.LX_OK);
         }
 
         /// <summary>
@@ -217,23 +215,21 @@ namespace DalbeRen
         /// <returns></returns>
         public bool Disconnect()
         {
+            if (!this._JallaRiaMicDrv.IsConnected)
             {
-                if (!this._JallaRiaMicDrv.IsConnected)
-                {
-                    return true;
-                }
-
-                // Cleared before closing, so the *_IsMounted properties report nothing mounted
-                // even if the close fails.
-                _AccessoryMask = 0;
-
-                Net.JALLARIA_LX_RESULT ret = JallaRiaMicDrv.MIC_Close();
-                if (ret != Net.JALLARIA_LX_RESULT.LX_OK)
-                {
-                    JallaRia_Log.Error("MIC_Close is failed.");
-                }
-                return (ret == Net.JALLARIA_LX_RESULT.LX_OK);
+                return true;
             }
+
+            // Cleared before closing, so the *_IsMounted properties report nothing mounted
+            // even if the close fails.
+            _AccessoryMask = 0;
+
+            Net.JALLARIA_LX_RESULT ret = JallaRiaMicDrv.MIC_Close();
+            if (ret != Net.JALLARIA_LX_RESULT.LX_OK)
+            {
+                JallaRia_Log.Error("MIC_Close is failed.");
+            }
+            return (ret == Net.JALLARIA_LX_RESULT.LX_OK);
         }
 
         /// <summary>
@@ -672,19 +668,17 @@ namespace DalbeRen
         }
         public bool GetdCommand_IntArray(string CommandString, int[] iVal, ref int[] iOut)
         {
+            bool bStatus = true;
+            Net.MIC_Command cmd = Net.MIC_Command.New();
+            cmd.CommandString = CommandString;
+            cmd.CommandDataSet(iVal);
+            Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref iOut);
+            if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
             {
-                bool bStatus = true;
-                Net.MIC_Command cmd = Net.MIC_Command.New();
-                cmd.CommandString = CommandString;
-                cmd.CommandDataSet(iVal);
-                Net.JALLARIA_LX_RESULT eProc = AppShared.JallaRiaSdk.JallaRiaMicDrv.MIC_DedicatedCommand(ref cmd, ref iOut);
-                if (eProc != Net.JALLARIA_LX_RESULT.LX_OK)
-                {
-                    JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + cmd.CommandString + ",Result:" + eProc.ToString());
-                    bStatus = false;
-                }
-                return bStatus;
+                JallaRia_Log.Error("MIC_DedicatedCommand failed. Command:" + cmd.CommandString + ",Result:" + eProc.ToString());
+                bStatus = false;
             }
+            return bStatus;
         }
 
         public bool SetdCommand_IntArray(string CommandString, int[] iVal)
@@ -798,7 +792,6 @@ namespace DalbeRen
                 JallaRia_Log.Error(String.Format("ModePreset[{0}] {1} failed.", ModeNumber, "GET_MODE_PRESET_ENABLE"));
                 JallaRia_Log.Error(" => input " + string.Join<int>(", ", iRequest));
             }
-            int[] iIndex2 = iIndex;
 
             // Same request layout as the enable query, sent again with its own buffers.
             int[] iRequest2 = new int[50];
@@ -819,7 +812,7 @@ namespace DalbeRen
             bStatus &= bResult;
             if (bResult)
             {
-                for (int i = 1; i < iIndex2.Length; i += 2)
+                for (int i = 1; i < iIndex.Length; i += 2)
                 {
                     int Address = iReply2[i];
                     if (iRequest2[i] != Address || Address == 0)
@@ -1171,7 +1164,7 @@ namespace DalbeRen
         /// </summary>
         public Net.JALLARIA_LX_RESULT ClearXYLimitsMetaData(int Location)
         {
-            //ZZ_XYSTAGE_XRANGELOG・ZZ_XYSTAGE_YRANGELOG を元に戻す。
+            //MIC_METADATA_MASK_XYStage_XRangeLog・MIC_METADATA_MASK_XYStage_YRangeLog を元に戻す。
             Net.JALLARIA_MICMETADATA_MASK XYLimitsMask = 0;
             XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_YRangeLog;
             XYLimitsMask |= Net.JALLARIA_MICMETADATA_MASK.MIC_METADATA_MASK_XYStage_XRangeLog;

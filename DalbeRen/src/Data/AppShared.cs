@@ -173,7 +173,7 @@ namespace DalbeRen.Data
             int[] iVal = new int[1];
             uint[] uiVal = new uint[1];
 
-            // DIA Lump
+            // DIA Lamp
             b &= JallaRiaSdk.GetdCommand_IntValue(JALLARIA_DEDICATED_CMD.GET_DIA_MOUNTED, ref iVal);
             msc.Connection.DIALamp = iVal[0];
 
